@@ -1,0 +1,27 @@
+using System;
+using System.Windows.Data;
+using OlsClassLib.OlsClassLibCore;
+
+namespace ___codefort
+{
+    /// <summary>
+    /// When passed an image file name this converter returns the image wrapper
+    /// </summary>
+    public sealed class ImageSourceConverter : System.Windows.Data.IValueConverter
+    {
+        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            // If null then return null
+            if (!(value is string))
+                return null;
+
+            // If we have an image then return it
+            return OlsImage.GetImage((string)value);
+        }
+
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using TourObjects;
+
+namespace ___codefort
+{
+    public sealed partial class SortedTitleListControl : UserControl
+    {
+        /// <summary>
+        /// Gets the entries sorted by title
+        /// </summary>
+        public IEnumerable<GlossaryEntry> SortedTitles
+        {
+            get
+            {
+                return from collection in Tour.Instance.GetGlossaryEntries() orderby collection.GetTitle() ascending select collection;
+            }
+        }
+
+        /// <summary>
+        /// method to load the control
+        /// </summary>
+        public SortedTitleListControl()
+        {
+            InitializeComponent();
+
+            // Set the list box binding
+            this.DataContext = this;
+        }
+    }
+}

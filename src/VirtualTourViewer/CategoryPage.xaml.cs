@@ -1,0 +1,747 @@
+#pragma warning disable 1591
+
+namespace ___codefort {
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using System.Windows;
+    using System.Windows.Automation;
+    using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
+    using System.Windows.Documents;
+    using System.Windows.Ink;
+    using System.Windows.Input;
+    using System.Windows.Markup;
+    using System.Windows.Media;
+    using System.Windows.Media.Animation;
+    using System.Windows.Media.Imaging;
+    using System.Windows.Navigation;
+    using System.Windows.Shapes;
+    
+    
+    /// <summary>
+    /// CategoryPage
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
+    public sealed partial class CategoryPage : ViewerPageBase, System.Windows.Navigation.IProvideCustomContentState, IPageHost, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+        
+        #region Private Methods
+
+        private void OpenPictureViewer(object sender, __n851c88d314db01ce1a34efbe m)
+        {
+            this.thumbnailGroups = new System.Collections.Generic.List<System.Collections.ObjectModel.ObservableCollection<PictureItem>>();
+            foreach (var c in this.CollectionObject.__nab44a0b6198cf5d9b98ba842())
+            {
+                if (c is ItemDataContext)
+                {
+                    var cat = c as ItemDataContext;
+                    if ((object)this.CollectionObject.__ne78a3081474db456e4b97fc2() == (object)cat)
+                    {
+                        PictureGalleryControl mapWrapper = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<PictureGalleryControl>(this);
+                        this.OnPicturesLoaded(mapWrapper.Pictures, cat);
+                    }
+                    else
+                    {
+                        cat.__n009823911d3cd589b7769a09((PictureLoader)null, new ArrangeHandler(this.OnPicturesLoaded));
+                    }
+                }
+            }
+        }
+
+        private void OnPicturesLoaded(ObservableCollection<PictureItem> b, ItemDataContext d)
+        {
+            var all = this.CollectionObject.__nab44a0b6198cf5d9b98ba842(); 
+            int total = all.Count(r => r.GetType() == typeof(ItemDataContext));
+            this.thumbnailGroups.Add(b);
+            if (total != this.thumbnailGroups.Count) return;
+            PictureItem startSelectedItem = null;
+            PictureGalleryControl mapWrapper = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<PictureGalleryControl>(this);
+            if (mapWrapper != null && mapWrapper.SelectedItem != null)
+            {
+                startSelectedItem = mapWrapper.SelectedItem as PictureItem;
+            }
+            ButtonLayout options = new ButtonLayout();
+            options.__n227eed7a11a2a56c1e7fbc41(7);
+            List<MenuEntry> items = new System.Collections.Generic.List<MenuEntry>();
+            foreach (ObservableCollection<PictureItem> itemArr in this.thumbnailGroups)
+            {
+                foreach (var item in itemArr)
+                {
+                    PictureItem t = item;
+                    new MenuEntry(items, t.__nb4ea5d2e11defb5f2602af48(), string.Empty, t.__n305d6016d8f79f3fd5118b79());
+                    if ((object)item == (object)startSelectedItem)
+                    {
+                        options.bDp = items.Count - 1;
+                    }
+                }
+            }
+            TourViewerWindow dlg = new TourViewerWindow(options, items);
+            DisposeHelper.akz(dlg, DisposeHelper.DisposeTagSecond);
+        }
+        #endregion
+        
+        #region Properties
+        public System.Windows.Media.Imaging.BitmapSource BackgroundImage {
+            get {
+                return ((System.Windows.Media.Imaging.BitmapSource)(base.GetValue(BackgroundImageProperty)));
+            }
+            set {
+                base.SetValue(BackgroundImageProperty, value);
+            }
+        }
+        #endregion
+        #region Private Methods
+
+        private static void OnBackgroundImageChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        {
+            ((CategoryPage)(b)).OnBackgroundImageChanged(d);
+        }
+
+        protected void OnBackgroundImageChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        {
+        }
+        #endregion
+        
+        #region Properties
+        /// <summary>
+        /// Gets or sets the CollectionObject dependency property.
+        /// </summary>
+        public TourCollection CollectionObject {
+            get {
+                return ((TourCollection)(base.GetValue(CollectionObjectProperty)));
+            }
+            set {
+                base.SetValue(CollectionObjectProperty, value);
+            }
+        }
+        #endregion
+        #region Private Methods
+
+        private static void OnCollectionObjectChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
+        {
+            ((CategoryPage)(d)).OnCollectionObjectChanged(e);
+        }
+
+        protected void OnCollectionObjectChanged(System.Windows.DependencyPropertyChangedEventArgs e)
+        {
+            var button = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("}JKKPQkZROS^KZ"), ResourceFinder.resourceFinderKey) as System.Windows.DataTemplate;
+            DisposeHelper.akz(Holder60.aue(tabHost, Holder60.Instance60), DisposeHelper.DisposeTagFifth); 
+            this.TabPreviews = new global::System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>();
+            ItemTemplateSelector tabDataTemplate = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("oMZIVZHlZSZ\\KPM"), ResourceFinder.resourceFinderKey) as ItemTemplateSelector;
+            foreach (CollectionItemContext item in this.CollectionObject.__nab44a0b6198cf5d9b98ba842())
+            {
+                global::System.Windows.DataTemplate dataTemplate = Holder68.auu(tabDataTemplate, item, null, Holder68.Instance68);
+                if (dataTemplate != null)
+                {
+                    System.Windows.FrameworkElement content = Holder2.aon(dataTemplate, Holder2.Instance2B) as System.Windows.FrameworkElement;
+                    content.DataContext = item;
+                    this.TabPreviews.Add(content);
+                }
+            }
+            this.CurrentButton = Holder2.aon(button, Holder2.Instance2B) as System.Windows.Controls.Button;
+            for (int i = 0; i < this.CollectionObject.__nab44a0b6198cf5d9b98ba842().Count - 1; i++)
+            {
+                Holder61.aug(Holder60.aue(this.tabHost, Holder60.Instance60), Holder2.aon(button, Holder2.Instance2B) as System.Windows.Controls.Button, Holder61.Instance61);
+            }
+            this.UpdateButtonSizes();
+            this.AssignTabContents();
+        }
+        #endregion
+        #region Private Methods
+
+        private void AssignTabContents()
+        {
+            System.Windows.Controls.ContentPresenter contentPresenter = this.GetButtonContentPresenter(this.CurrentButton);
+            ObjectAssignHelper.amu(contentPresenter, null, ObjectAssignHelper.AssignTagThird);
+            foreach (System.Windows.Controls.Button button in this.tabHost.Children)
+            {
+                contentPresenter = this.GetButtonContentPresenter(button);
+                ObjectAssignHelper.amu(contentPresenter, null, ObjectAssignHelper.AssignTagThird);
+            }
+            int i = 0; 
+            foreach (global::System.Windows.FrameworkElement fe in this.TabPreviews)
+            {
+                if (!(fe.DataContext as CollectionItemContext).__n596c1c84e6258711a90c5377())
+                {
+                    System.Windows.Controls.Button v1 = Holder69.auw(Holder60.aue(this.tabHost, Holder60.Instance60), i, Holder69.Instance69) as System.Windows.Controls.Button;
+                    contentPresenter = this.GetButtonContentPresenter(v1);
+                    ObjectAssignHelper.amu(contentPresenter, fe, ObjectAssignHelper.AssignTagThird);
+                    i++;
+                }
+                else
+                {
+                    contentPresenter = this.GetButtonContentPresenter(this.CurrentButton);
+                    ObjectAssignHelper.amu(contentPresenter, fe, ObjectAssignHelper.AssignTagThird);
+                }
+            }
+        }
+
+        private global::System.Windows.Controls.ContentPresenter GetButtonContentPresenter(System.Windows.FrameworkElement b)
+        {
+            System.Windows.Controls.Button d = null;
+            if (b is System.Windows.Shapes.Rectangle) {
+                d = VisualTreeHelpers.__n799c65b858cb8086ab89408b<global::System.Windows.Controls.Button>(b);
+            }
+            else if (b is System.Windows.Controls.Button) {
+                d = (b as System.Windows.Controls.Button);
+            }
+            if (d == null) {
+                throw Holder70.auy(StringDecoder.vz("QP\u001F]JKKPQ"), Holder70.Instance70);
+            }
+            global::System.Windows.Controls.Border v1 = ValueAccessor.ali(d, ValueAccessor.ValueTagThird) as System.Windows.Controls.Border;
+            global::System.Windows.Controls.ContentPresenter v2 = Holder69.auw(Holder60.aue(Holder71.ava(v1, Holder71.Instance71) as System.Windows.Controls.Grid, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.Controls.ContentPresenter;
+            return v2;
+        }
+
+        private void UpdateButtonSizes()
+        {
+            if (this.CurrentButton == null) return;
+            this.CurrentButton.Height = Holder72.avc(this.buttonBaseSize, Holder72.Instance72) * 0.65;
+            this.CurrentButton.Width = Holder72.avc(this.buttonBaseSize, Holder72.Instance72);
+            foreach (System.Windows.Controls.Button button in this.tabHost.Children)
+            {
+                button.Width = Holder72.avc(this.buttonBaseSize, Holder72.Instance72) / 2;
+                button.Height = button.Width;
+            }
+        }
+        #endregion
+        #region Properties
+        /// <summary>
+        /// Gets or sets the CategoryLink dependency property.
+        /// </summary>
+        public CategoryInfo CategoryLink {
+            get {
+                return ((CategoryInfo)(base.GetValue(CategoryLinkProperty)));
+            }
+            set {
+                base.SetValue(CategoryLinkProperty, value);
+            }
+        }
+        #endregion
+        #region Private Methods
+
+        private static void OnCategoryLinkChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
+        {
+            ((CategoryPage)(d)).OnCategoryLinkChanged(e);
+        }
+
+        protected void OnCategoryLinkChanged(System.Windows.DependencyPropertyChangedEventArgs e)
+        {
+        }
+        #endregion
+        #region Properties
+        public global::System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d> Panoramas {
+            get {
+                return ((global::System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d>)(base.GetValue(PanoramasProperty)));
+            }
+            set {
+                base.SetValue(PanoramasProperty, value);
+            }
+        }
+
+        public __n73af93a71c9e9f51cedbd57d SelectedPanorama {
+            get {
+                return ((__n73af93a71c9e9f51cedbd57d)(base.GetValue(SelectedPanoramaProperty)));
+            }
+            set {
+                base.SetValue(SelectedPanoramaProperty, value);
+            }
+        }
+        #endregion
+        #region Private Methods
+
+        private static void OnSelectedPanoramaChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        {
+            ((CategoryPage)(b)).OnSelectedPanoramaChanged(d);
+        }
+
+        protected void OnSelectedPanoramaChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        {
+            this.CollectionObject.__n034aff475868e989bffaca98().__n30ab3318301f8ba1f8813132(this.Panoramas.IndexOf(this.SelectedPanorama));
+        }
+        #endregion
+        #region Properties
+        public System.Windows.Controls.Button CurrentButton {
+            get {
+                return ((System.Windows.Controls.Button)(base.GetValue(CurrentButtonProperty)));
+            }
+            set {
+                base.SetValue(CurrentButtonProperty, value);
+            }
+        }
+
+        public bool IsDisplayingItem {
+            get {
+                return ((bool)(base.GetValue(IsDisplayingItemProperty)));
+            }
+            set {
+                base.SetValue(IsDisplayingItemProperty, value);
+            }
+        }
+        #endregion
+        #region Private Methods
+
+        private static void OnIsDisplayingItemChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        {
+            ((CategoryPage)(b)).OnIsDisplayingItemChanged(d);
+        }
+
+        protected void OnIsDisplayingItemChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        {
+        }
+
+        private void OnExpandAnimationCompleted(object sender, global::System.EventArgs e)
+        {
+            this.IsRunningAnimation = false;
+            this.IsDisplayingItem = !this.IsDisplayingItem;
+            if (this.IsDisplayingItem == false)
+            {
+                System.Windows.Controls.Button disabledButton = this.CurrentButton;
+                global::System.Windows.Controls.ContentPresenter origin = GetContentPresenterFromButton(disabledButton);
+                global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
+                HostControl host = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<HostControl>(content);
+                Holder73.ave(Holder60.aue(this.expandPanel, Holder60.Instance60), content, Holder73.Instance73); 
+                this.expandPanel.Visibility = Visibility.Collapsed; 
+                ObjectAssignHelper.amu(origin, content, ObjectAssignHelper.AssignTagThird);
+                host.__n42658543cb97d3b0c24fb426();
+                content.BeginAnimation(System.Windows.FrameworkElement.WidthProperty, null);
+                content.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, null);
+                content.Width = double.NaN;
+                content.Height = double.NaN;
+                origin.Width = double.NaN;
+                origin.Height = double.NaN;
+                origin.UpdateLayout();
+                content.UpdateLayout();
+                host.UpdateLayout();
+            }
+            else
+            {
+                global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
+                HostControl host = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<HostControl>(content);
+                host.__n0804d66b8717344d9037ea7c();
+                this.IsDisplayingCloseButton = true;
+            }
+        }
+        #endregion
+        #region Properties
+        public bool IsDisplayingCloseButton {
+            get {
+                return ((bool)(base.GetValue(IsDisplayingCloseButtonProperty)));
+            }
+            set {
+                base.SetValue(IsDisplayingCloseButtonProperty, value);
+            }
+        }
+        #endregion
+        #region Private Methods
+
+        private static void OnIsDisplayingCloseButtonChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        {
+            ((CategoryPage)(b)).OnIsDisplayingCloseButtonChanged(d);
+        }
+
+        protected void OnIsDisplayingCloseButtonChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        {
+            if (this.IsDisplayingCloseButton)
+            {
+                DisposeHelper.akz(this.closeTimer, DisposeHelper.DisposeTagThird);
+            }
+            else
+            {
+                DisposeHelper.akz(this.closeTimer, DisposeHelper.DisposeTagFourth);
+            }
+        }
+        #endregion
+        #region Properties
+        public global::System.Collections.ObjectModel.ObservableCollection<global::System.Windows.FrameworkElement> TabPreviews {
+            get {
+                return ((global::System.Collections.ObjectModel.ObservableCollection<global::System.Windows.FrameworkElement>)(base.GetValue(TabPreviewsProperty)));
+            }
+            set {
+                base.SetValue(TabPreviewsProperty, value);
+            }
+        }
+        #endregion
+        #region Properties
+        public bool IsRunningAnimation {
+            get {
+                return ((bool)(base.GetValue(IsRunningAnimationProperty)));
+            }
+            set {
+                base.SetValue(IsRunningAnimationProperty, value);
+            }
+        }
+        #endregion
+        #region Properties
+        public string TourName {
+            get {
+                return ConcatHelper.akd(global::TourObjects.Tour.bAk.__nb4d9571befb88348d6339c86(), StringDecoder.vz("YV\u0010oS^Q}^\\T\u0011UOX"), ConcatHelper.ConcatTagSecond);
+            }
+        }
+        #endregion
+        #region Properties
+        public System.Collections.Generic.List<FloorPlan> FloorPlans {
+            get {
+                System.Collections.Generic.List<FloorPlan> value = global::TourObjects.Tour.bAk.FloorPlans;
+                return value;
+            }
+        }
+        #endregion
+        #region Properties
+        public bool IsTourAvailable {
+            get {
+                bool value = global::TourObjects.Tour.bAk.__n16ed9be8f203eaf5c68a923b();
+                return value;
+            }
+        }
+        #endregion
+        #region Properties
+        public ToggleState FloorPlanState {
+            get {
+                if (global::TourObjects.Tour.bAk.__n16ed9be8f203eaf5c68a923b() && global::TourObjects.Tour.bAk.FloorPlans.Count == 0)
+                {
+                    return ToggleState.Disabled;
+                }
+                return ToggleState.Enabled;
+            }
+        }
+        #endregion
+        #region Private Methods
+
+        private void OnUnloaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            this.CurrentButton = null;
+            this.BackgroundImage = null;
+            this.TabPreviews = new System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>();
+            DisposeHelper.akz(Holder60.aue(this.tabHost, Holder60.Instance60), DisposeHelper.DisposeTagFifth);
+            this.titleControl.UnregisterHandlers();
+            AppHost.Current.__nc06a1715cced47b64da91735(this.navigationHandler);
+        }
+
+        private void OnCloseTimerTick(object sender, System.EventArgs e)
+        {
+            System.Windows.Point p = this.lastMousePosition; 
+            System.Windows.Media.HitTestResult hitTestResult = System.Windows.Media.VisualTreeHelper.HitTest(this.visualRoot, p);
+
+            if (hitTestResult != null)
+            {
+                if (Holder2.aon(hitTestResult, Holder2.Instance2A) != null)
+                {
+                    return;
+                }
+            }
+            this.IsDisplayingCloseButton = false;
+            DisposeHelper.akz(this.closeTimer, DisposeHelper.DisposeTagFourth);
+        }
+
+        private static global::System.Windows.Controls.ContentPresenter GetContentPresenterFromButton(global::System.Windows.DependencyObject button)
+        {
+            var contentPresenter = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<global::System.Windows.Controls.ContentPresenter>(button);
+            if (contentPresenter == null)
+            {
+                return null;
+            }
+            var border = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<global::System.Windows.Controls.ContentPresenter>(contentPresenter);
+            return border;
+        }
+
+        private void OnToggleItem(object sender, __n851c88d314db01ce1a34efbe m)
+        {
+            if (this.IsRunningAnimation)
+            {
+                return;
+            }
+            this.of();
+        }
+
+        private void OnToggleClick(object sender, __n851c88d314db01ce1a34efbe m)
+        {
+            bool? isExpand = Holder36.aru(this.primaryToggle, Holder36.Instance36);
+
+            if (isExpand.Value)
+            {
+                Holder37.arw(this.primaryToggle, false, Holder37.Instance37);
+                Holder37.arw(this.secondaryToggle, true, Holder37.Instance37);
+            }
+            else
+            {
+                Holder37.arw(this.secondaryToggle, !Holder36.aru(this.secondaryToggle, Holder36.Instance36), Holder37.Instance37);
+            }
+        }
+
+        private void OnSizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
+        {
+            this.UpdateButtonSizes();
+            if (this.IsDisplayingItem == false)
+            {
+                return;
+            }
+
+            global::System.Windows.Media.Animation.Storyboard storyboard = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("mZLVEZvR^XZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
+            if (content == null)
+            {
+                return;
+            }
+
+            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames keyFrameWidth = Holder78.avo(Holder77.avm(storyboard, Holder77.Instance77), 0, Holder78.Instance78) as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
+            DisposeHelper.akz(storyboard, DisposeHelper.DisposeTagSixth);
+            Holder79.avq(keyFrameWidth, content, Holder79.Instance79);
+            Holder56.atr(Holder81.avu(Holder80.avs(keyFrameWidth, Holder80.Instance80), 0, Holder81.Instance81), this.panelBox.ActualWidth, Holder56.Instance56B);
+
+            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames KeyFrameHeight = Holder78.avo(Holder77.avm(storyboard, Holder77.Instance77), 1, Holder78.Instance78) as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
+            Holder79.avq(KeyFrameHeight, content, Holder79.Instance79);
+            Holder56.atr(Holder81.avu(Holder80.avs(KeyFrameHeight, Holder80.Instance80), 0, Holder81.Instance81), this.panelBox.ActualHeight, Holder56.Instance56B);
+            DisposeHelper.akz(storyboard, DisposeHelper.DisposeTagSeventh);
+
+            this.IsRunningAnimation = true;
+        }
+
+        private void OnSecondarySizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
+        {
+        }
+        #endregion
+
+        public override void HandleNavigationRequest(NavigationArgs navEvent)
+        { 
+            if (StringTags.ajq(navEvent.__n7362506d6a17ac02650c736a(), StringTags.NullStringTag))
+            {
+                VirtualTourViewer.MainWindow._instance.EndBusy();
+                return;
+            }
+            System.Collections.Generic.Dictionary<string, string> parameters = new System.Collections.Generic.Dictionary<string, string>();
+            string query = navEvent.__n7362506d6a17ac02650c736a();
+            string[] pairs = Holder85.awc(query, new char[] { ';' }, Holder85.Instance85);
+            if (pairs.Count() > 0)
+            {
+                foreach (string pair in pairs)
+                {
+                    string[] parts = Holder85.awc(pair, new char[] { '=' }, Holder85.Instance85);
+                    if (parts.Count() == 2)
+                    {
+                        parameters.Add(parts[0], parts[1]);
+                    }
+                }
+            }
+            foreach (System.Collections.Generic.KeyValuePair<string, string> parameter in parameters)
+            {
+                string key = parameter.Key;
+                if (key != null && Holder9.apn(key, StringDecoder.vz("OV\\"), Holder9.Instance9A))
+                {
+                    this.CollectionObject.__n93c72956a3ed073b229fe803(this.CollectionObject.__ne63edea242807469604c6824(StringDecoder.vz("OV\\KJMZL")));
+                    if (this.CollectionObject.__ne78a3081474db456e4b97fc2() is ItemDataContext)
+                    {
+                        (this.CollectionObject.__ne78a3081474db456e4b97fc2() as ItemDataContext).__n2f4b10f42e54e70b4e15283c(Holder86.awe(parameter.Value, Holder86.Instance86));
+                    }
+                }
+            }
+            base.HandleNavigationRequest(navEvent);
+        }
+
+        #region Overrides
+        protected override void OnNavigatedTo(global::System.EventArgs e)
+        {
+            TourCollection collectionObject = TourObjects.Tour.bAk.__n632c4ea6360c65d4263a92ca()[Holder86.awe(base.__n1901beb92ae79c517cc2dc17().__ne8c21b5f6d45513c2bf10a65()[StringDecoder.vz("\\PSSZ\\KVPQP]UZ\\KV[")], Holder86.Instance86)];
+            CategoryInfo categoryLink = base.__n1901beb92ae79c517cc2dc17().__ne8c21b5f6d45513c2bf10a65().ContainsKey("CategoryTitle") ? TourObjects.Tour.bAk.__ne03d7c44fa4e0b7da52039be()[Holder87.awg(base.__n1901beb92ae79c517cc2dc17().__ne8c21b5f6d45513c2bf10a65()["CategoryTitle"], Holder87.Instance87)] : TourObjects.Tour.bAk.__n52ce5e8326700a9202663ae9()[collectionObject.__nac20f73f452d16a065f5b4e0()];
+
+            if (this.CollectionObject != collectionObject)
+            {
+                this.CollectionObject = collectionObject;
+                this.CategoryLink = categoryLink;
+            }
+
+            if (this.tourState.__n38c5292fc920957718758856() == ToggleState.Active)
+            {
+                this.tourState.__nb3f0db2968142e0965541540(ToggleState.Enabled);
+            }
+            if (this.CollectionObject.__n4ee5ebf7013938ac0ec40570())
+            {
+                this.CollectionObject.__n034aff475868e989bffaca98().__nca71306e35e3182caa499cb8(new CollectionChangedHandler(this.SetPanoramas));
+            }
+            else 
+            {
+                this.Panoramas = null; 
+            }
+            base.Title = ThemeFileReader.anf(
+                this.CollectionObject.Name, string.Empty, TourObjects.Tour.bAk.__nb78d05ac5d3b6c7ac4cb5494(), ThemeFileReader.ThemeFileTag);
+            AppHost.Current.__n789d251f9dbf6bc28afd512c(this.navigationHandler);
+            this.titleControl.RegisterHandlers();
+            VirtualTourViewer.MainWindow._instance.EndBusy(); 
+            base.OnNavigatedTo(e);
+        }
+        #endregion
+
+        public void SetPanoramas(global::System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d> b)
+        {
+            this.Panoramas = b;
+            this.SelectedPanorama = this.Panoramas[this.CollectionObject.__n034aff475868e989bffaca98().__n6fd0485771bca304d7247645()];
+        }
+
+        #region Navigation
+        public void HideContent()
+        {
+            AppHost.Current.__nc06a1715cced47b64da91735(this.navigationHandler);
+            this.titleControl.UnregisterHandlers();
+        }
+
+        private void OnRequestNavigate(object sender, global::System.Windows.Navigation.RequestNavigateEventArgs e)
+        {
+            VirtualTourViewer.MainWindow.NavigateTo(e.Uri.ToString());
+            SplashScreenHelper.anc(e, true, SplashScreenHelper.SplashTagSecond);
+        }
+        #endregion
+
+
+        #region IPageHost Members
+
+        public global::System.Windows.Controls.Page GetAsPage()
+        {
+            return this;
+        }
+
+        public CategoryBrowser GetTitleControl()
+        {
+            return this.titleControl;
+        }
+
+        public global::System.Windows.Navigation.CustomContentState GetContentState()
+        {
+            global::System.Windows.Navigation.CustomContentState ccs = new CollectionNavigationState(this.CollectionObject, this.CategoryLink);
+            this.HideContent();
+            return ccs;
+        }
+        #endregion
+
+        private void OnFloorPlanMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            if (TourObjects.Tour.bAk.__n16ed9be8f203eaf5c68a923b() && TourObjects.Tour.bAk.FloorPlans.Count == 0)
+            {
+                VirtualTourViewer.App.PromptSaveTour(); 
+                SplashScreenHelper.anc(e, true, SplashScreenHelper.SplashTagSecond);
+            }
+        }
+
+        private void OnBackgroundMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            if (this.IsDisplayingItem && ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) == (object)this.expandPanel || (object)this.titleControl == (object)VisualTreeHelpers.__n799c65b858cb8086ab89408b<CategoryBrowser>(ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) as global::System.Windows.DependencyObject))
+            {
+                this.OnToggleItem(null, null);
+            }
+        }
+
+        private void OnAnimationCompleted(object sender, global::System.EventArgs e)
+        {
+            this.IsRunningAnimation = false;
+        }
+
+        private void OnPreviewLoaded(object sender, global::System.EventArgs e)
+        {
+            this.OnToggleItem(this, null);
+        }
+
+        private void OnButtonMouseEnter(object sender, global::System.Windows.Input.MouseEventArgs e)
+        {
+            if (this.isHovering || this.IsRunningAnimation)
+            {
+                return;
+            }
+
+            var button = ((Holder90.awn(sender as System.Windows.FrameworkElement, Holder90.Instance90) as System.Windows.Controls.Button));
+            if (button == null)
+            {
+                return;
+            }
+
+            var border = sender as System.Windows.Controls.Border;
+            if (border == null)
+            {
+                return;
+            }
+
+            var daHighlight = ResourceFinder.aiz(this.rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQzQKZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            if (daHighlight == null)
+            {
+                return;
+            }
+            Holder91.awr(button, 50, Holder91.Instance91A);
+            Holder59.auc(
+                border,
+                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQwPIZM}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                Holder59.Instance59B);
+            Holder59.auc(
+                border,
+                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQwPIZM}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                Holder59.Instance59C); 
+            DisposeHelper.akz(daHighlight, DisposeHelper.DisposeTagSixth);
+            Holder79.avq(daHighlight, border, Holder79.Instance79);
+            DisposeHelper.akz(daHighlight, DisposeHelper.DisposeTagSeventh); 
+        }
+
+        private void OnButtonMouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            UnhighlightButton(sender, null);
+        }
+
+        private void UnhighlightButton(object sender, System.EventHandler e)
+        {
+            if (this.IsRunningAnimation)
+            {
+                return;
+            }
+
+            global::System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
+
+            if (button == null)
+                button = ((Holder90.awn(sender as System.Windows.FrameworkElement, Holder90.Instance90) as System.Windows.Controls.Button));
+            if (button == null)
+            {
+                return;
+            }
+
+            var border = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<System.Windows.Controls.Border>(button);
+            if (border == null)
+            {
+                return;
+            }
+
+            var daUnhighlight = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQsZ^IZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            if (daUnhighlight == null)
+            {
+                return;
+            }
+            Holder91.awr((System.Windows.UIElement)button.Parent, 0, Holder91.Instance91A);
+
+            Holder59.auc(
+                border,
+                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQ}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                Holder59.Instance59B);
+            Holder59.auc(
+                border,
+                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQ}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                Holder59.Instance59C);
+            DisposeHelper.akz(daUnhighlight, DisposeHelper.DisposeTagSixth);
+            Holder79.avq(daUnhighlight, border, Holder79.Instance79);
+            DisposeHelper.akz(daUnhighlight, DisposeHelper.DisposeTagSeventh);
+
+            if (e != null)
+            {
+                KeyHolderE.aoi(daUnhighlight, e, KeyHolderE.KeyTagTenth);
+            }
+        }
+
+        static CategoryPage()
+        {
+            BackgroundImageProperty = DependencyProperty.Register(StringDecoder.vz(""), typeof(System.Windows.Media.Imaging.BitmapSource), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnBackgroundImageChanged)));
+            CollectionObjectProperty = DependencyProperty.Register(StringDecoder.vz("|PSSZ\\KVPQp]UZ\\K"), typeof(TourCollection), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCollectionObjectChanged)));
+            CategoryLinkProperty = DependencyProperty.Register(StringDecoder.vz("|^KZXPMFsVQT"), typeof(CategoryInfo), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCategoryLinkChanged)));
+            PanoramasProperty = DependencyProperty.Register(StringDecoder.vz("o^QPM^R^L"), typeof(System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d>), typeof(CategoryPage), new PropertyMetadata(null));
+            SelectedPanoramaProperty = DependencyProperty.Register(StringDecoder.vz("lZSZ\\KZ[o^QPM^R^"), typeof(__n73af93a71c9e9f51cedbd57d), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnSelectedPanoramaChanged)));
+            CurrentButtonProperty = DependencyProperty.Register(StringDecoder.vz(""), typeof(System.Windows.Controls.Button), typeof(CategoryPage), new PropertyMetadata(null));
+            IsDisplayingItemProperty = DependencyProperty.Register(StringDecoder.vz("vL{VLOS^FVQXvKZR"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingItemChanged)));
+            IsDisplayingCloseButtonProperty = DependencyProperty.Register(StringDecoder.vz("vL{VLOS^FVQX|SPLZ}JKKPQ"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingCloseButtonChanged)));
+            TabPreviewsProperty = DependencyProperty.Register(StringDecoder.vz("k^]oMZIVZHL"), typeof(System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>), typeof(CategoryPage), new PropertyMetadata(null));
+            IsRunningAnimationProperty = DependencyProperty.Register(StringDecoder.vz(""), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false));
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace ___codefort
+{
+    using System.Collections.Generic;
+
+    public sealed partial class ViewerSettingsContext
+    {
+        public ViewerSettingsContext(ButtonLayout settings, List<MenuEntry> files)
+        {
+            Settings = settings;
+            Files = files;
+        }
+    }
+}
