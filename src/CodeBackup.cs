@@ -12,6 +12,11 @@ using System.Windows;
 using System.Windows.Markup;
 using ___codefort;
 using OlsClassLib.OlsClassLibCore;
+using IDocumentReader = Lucene.Net.Analysis.Analyzer;
+using QuerySnippetSource = Lucene.Net.Search.Highlight.QueryScorer;
+using SearchQuery = Lucene.Net.Search.Query;
+using SnippetBuilder = Lucene.Net.Search.Highlight.Highlighter;
+using TextTokenStream = Lucene.Net.Analysis.TokenStream;
 
 namespace ___codefort
 {
@@ -19,12 +24,12 @@ public sealed partial class ImageResultEntry : TourObjectItem
 {
 public override System.Windows.Media.ImageSource Image {
 get {
-return OlsClassLib.OlsClassLibCore.OlsImage.CreateImageSource(OlsClassLib.OlsClassLibCore.OlsImage.FromFile(ThemeFileReader.Invoke(TourObjects.Tour.Current.GetImagesFolder(), _fileId, StringDecoder.Decode("\u0011UOX"), ThemeFileReader.ThemeFileTag)));
+return OlsClassLib.OlsClassLibCore.OlsImage.Load(ThemeFileReader.Invoke(TourObjects.Tour.Current.GetImagesFolder(), _fileId, StringDecoder.Decode("\u0011UOX"), ThemeFileReader.ThemeFileTag)).Image;
 }
 }
 public override string Link {
 get {
-return Holder67.Invoke( CollectionObject.GetLink(), StringDecoder.Decode( "\0OV\\\u0002"),  (object)( _imageIndex), Holder67.Instance67);
+return Holder67.Invoke( CollectionObject.GetLinkTarget(), StringDecoder.Decode( "\0OV\\\u0002"),  (object)( _imageIndex), Holder67.Instance67);
 }
 }
 public ImageResultEntry( ___codefort.TourCollection collectionObject,  string fileId,  string imageIndex,  string text)
@@ -55,6 +60,10 @@ namespace ___codefort {
 /// </summary>
 [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
 public sealed partial class SearchPage : ___codefort.ViewerPageBase, IProvideCustomContentState, IPageHost, System.Windows.Markup.IComponentConnector {
+public static readonly DependencyProperty SearchedForStringProperty;
+public static readonly DependencyProperty SelectedTabProperty;
+internal int _selectedTabIndex;
+private ObservableCollection<ResultGroup> _tabs;
 public string SearchedForString {
 get   {
 return (string) ( GetValue( SearchedForStringProperty));}
@@ -91,7 +100,7 @@ LocalizedNameItemTwo imageResults = new LocalizedNameItemTwo();
  LocalizedNameItemThree glossaryResults = new LocalizedNameItemThree();
  ISearchEngine searchEngine = new SearchEngine( Holder94.Invoke( TourObjects.Tour.Current.GetContentFolder(), StringDecoder.Decode( "YKLc"), TourObjects.Tour.Current.GetLanguage().Culture, StringDecoder.Decode( "c"), Holder94.Instance94));
  IDocumentReader documentReader = new DocumentReader();
- QueryBuilder queryBuilder = new QueryBuilder( StringDecoder.Decode( ""), documentReader);
+ QueryBuilder queryBuilder = new QueryBuilder( StringDecoder.Decode( "\\PQKZQK"), documentReader);
  SearchQuery query = queryBuilder.Parse(searchText);
  SearchResults results = searchEngine.Search( query);
 if  ( ( results.Count() == 0)) {
@@ -103,8 +112,8 @@ NoResultsPanel.Visibility = System.Windows.Visibility.Collapsed;
  ResultsPanel.Visibility = System.Windows.Visibility.Visible;
 SnippetBuilder snippetBuilder = new SnippetBuilder(new QuerySnippetSource(  query));
 for ( int i = 0; ( i) < results.Count(); i++) {
- string content = results.GetDocument( i).Get( StringDecoder.Decode( ""));
- TextTokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( ""), (System.IO.TextReader)Holder95.Invoke( content, Holder95.Instance95));
+ string content = results.GetDocument( i).Get( StringDecoder.Decode( "\\PQKZQK"));
+ TextTokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), (System.IO.TextReader)Holder95.Invoke( content, Holder95.Instance95));
  string snippet = snippetBuilder.GetBestFragments( tokens, content, 3, StringDecoder.Decode( ""));
 if  ( ( !StringTags.Invoke( results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")), StringTags.NullStringTag))) {
  ___codefort.GlossaryEntry glossaryEntry = TourObjects.Tour.Current.GetGlossaryEntries()[Holder86.Invoke( results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")), Holder86.Instance86)];
@@ -114,7 +123,7 @@ else {
  ___codefort.TourCollection collection = TourObjects.Tour.Current.GetCollections()[Holder86.Invoke( results.GetDocument( i).Get( StringDecoder.Decode( "YVSZV[")), Holder86.Instance86)];
 string imageFile = results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZV["));
 if  ( ( !StringTags.Invoke( imageFile, StringTags.NullStringTag))) {
-imageResults.Items.Add(( FormattedTextBuilder)( new ImageResultEntry(  collection,  imageFile, results.GetDocument( i).Get( StringDecoder.Decode( "")),  snippet)));
+imageResults.Items.Add(( FormattedTextBuilder)( new ImageResultEntry(  collection,  imageFile, results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZVQ[ZG")),  snippet)));
 }
 else {
  collectionResults.Items.Add(( FormattedTextBuilder)( new TourObjectItem(  collection,  snippet)));
@@ -170,20 +179,6 @@ base.OnNavigatedTo( e);
 public System.Windows.Navigation.CustomContentState GetContentState() {
 return ( new SearchPageState( SearchedForString,  Holder42.Invoke( ResultTabs, Holder42.Instance42C)));
 }
-/// <summary>
-/// InitializeComponent
-/// </summary>
-[System.Diagnostics.DebuggerNonUserCode()]
-public void InitializeComponent() {
-if (_contentLoaded)
-{
-return;
-}
-_contentLoaded = true;
-Uri resourceLocater = UriFactory.Invoke(StringDecoder.Decode("\u0010iVMKJ^SkPJMiVZHZM\u0004\\PROPQZQK\u0010O^XZL\u0010LZ^M\\WO^XZ\u0011G^RS"), UriKind.Relative, UriFactory.UriTag);
-
-Holder15.Invoke(this, resourceLocater, Holder15.Instance15);
-}
 static  SearchPage() {
 SearchedForStringProperty = Holder8.Invoke( StringDecoder.Decode( "lZ^M\\WZ[yPMlKMVQX"), Holder5.Invoke( typeof(string).TypeHandle, Holder5.Instance5), Holder5.Invoke( typeof( SearchPage).TypeHandle, Holder5.Instance5), Holder96.Invoke( StringDecoder.Decode( ""), Holder96.Instance96), Holder8.Instance8);
 SelectedTabProperty = Holder8.Invoke( StringDecoder.Decode( "lZSZ\\KZ[k^]"), Holder5.Invoke( typeof(ResultGroup).TypeHandle, Holder5.Instance5), Holder5.Invoke( typeof( SearchPage).TypeHandle, Holder5.Instance5), Holder96.Invoke( null, Holder96.Instance96), Holder8.Instance8);
@@ -198,34 +193,9 @@ public sealed partial class SearchHostPage : ___codefort.ViewerPageBase, System.
 public SearchHostPage() {
 this.InitializeComponent();
 }
-/// <summary>
-/// InitializeComponent
-/// </summary>
-[System.Diagnostics.DebuggerNonUserCode()]
-public void InitializeComponent() {
-if (_contentLoaded)
-{
-return;
-}
-_contentLoaded = true;
-System.Uri resourceLocater = UriFactory.Invoke(StringDecoder.Decode(""), System.UriKind.Relative, UriFactory.UriTag);
-
-Holder15.Invoke(this, resourceLocater, Holder15.Instance15);
-}
-[System.Diagnostics.DebuggerNonUserCode()]
-internal System.Delegate _CreateDelegate(System.Type delegateType, string handler) {
-        return Holder38.Invoke(delegateType, this, handler, Holder38.Instance38);
-    }
-[System.Diagnostics.DebuggerNonUserCode()]
-[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-switch ( connectionId)
-{
-case 1:
-this.CategoryBrowserControl = ( (CategoryBrowser)( target));
-return;
-}
-this._contentLoaded = true;
+protected override void OnNavigatedTo(System.EventArgs e) {
+CategoryBrowserControl.RegisterHandlers();
+base.OnNavigatedTo( e);
 }
 }
 }

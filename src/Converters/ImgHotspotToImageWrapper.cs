@@ -16,7 +16,7 @@ namespace ___codefort
                 return null;
 
             // If we have an image then return it
-            return OlsImage.GetImage((string)value);
+            return OlsImage.Load((string)value);
         }
 
         public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -28,7 +28,7 @@ namespace ___codefort {
         
         #region Private Methods
 
-        private void OpenPictureViewer(object sender, __n851c88d314db01ce1a34efbe m)
+        private void OpenPictureViewer(object sender, ActionEventArgs m)
         {
             this.thumbnailGroups = new System.Collections.Generic.List<System.Collections.ObjectModel.ObservableCollection<PictureItem>>();
             foreach (var c in this.CollectionObject.__nab44a0b6198cf5d9b98ba842())
@@ -36,14 +36,14 @@ namespace ___codefort {
                 if (c is ItemDataContext)
                 {
                     var cat = c as ItemDataContext;
-                    if ((object)this.CollectionObject.__ne78a3081474db456e4b97fc2() == (object)cat)
+                    if ((object)this.CollectionObject.GetStartItem() == (object)cat)
                     {
                         PictureGalleryControl mapWrapper = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<PictureGalleryControl>(this);
                         this.OnPicturesLoaded(mapWrapper.Pictures, cat);
                     }
                     else
                     {
-                        cat.__n009823911d3cd589b7769a09((PictureLoader)null, new ArrangeHandler(this.OnPicturesLoaded));
+                        cat.LoadPictures((PictureLoader)null, new ArrangeHandler(this.OnPicturesLoaded));
                     }
                 }
             }
@@ -125,10 +125,10 @@ namespace ___codefort {
 
         protected void OnCollectionObjectChanged(System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            var button = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("}JKKPQkZROS^KZ"), ResourceFinder.resourceFinderKey) as System.Windows.DataTemplate;
+            var button = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("}JKKPQkZROS^KZ"), ResourceFinder.resourceFinderKey) as System.Windows.DataTemplate;
             DisposeHelper.akz(Holder60.aue(tabHost, Holder60.Instance60), DisposeHelper.DisposeTagFifth); 
             this.TabPreviews = new global::System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>();
-            ItemTemplateSelector tabDataTemplate = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("oMZIVZHlZSZ\\KPM"), ResourceFinder.resourceFinderKey) as ItemTemplateSelector;
+            ItemTemplateSelector tabDataTemplate = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("oMZIVZHlZSZ\\KPM"), ResourceFinder.resourceFinderKey) as ItemTemplateSelector;
             foreach (CollectionItemContext item in this.CollectionObject.__nab44a0b6198cf5d9b98ba842())
             {
                 global::System.Windows.DataTemplate dataTemplate = Holder68.auu(tabDataTemplate, item, null, Holder68.Instance68);
@@ -181,13 +181,13 @@ namespace ___codefort {
         {
             System.Windows.Controls.Button d = null;
             if (b is System.Windows.Shapes.Rectangle) {
-                d = VisualTreeHelpers.__n799c65b858cb8086ab89408b<global::System.Windows.Controls.Button>(b);
+                d = VisualTreeHelpers.FindAncestor<global::System.Windows.Controls.Button>(b);
             }
             else if (b is System.Windows.Controls.Button) {
                 d = (b as System.Windows.Controls.Button);
             }
             if (d == null) {
-                throw Holder70.auy(StringDecoder.vz("QP\u001F]JKKPQ"), Holder70.Instance70);
+                throw Holder70.auy(StringDecoder.Decode("QP\u001F]JKKPQ"), Holder70.Instance70);
             }
             global::System.Windows.Controls.Border v1 = ValueAccessor.ali(d, ValueAccessor.ValueTagThird) as System.Windows.Controls.Border;
             global::System.Windows.Controls.ContentPresenter v2 = Holder69.auw(Holder60.aue(Holder71.ava(v1, Holder71.Instance71) as System.Windows.Controls.Grid, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.Controls.ContentPresenter;
@@ -258,7 +258,7 @@ namespace ___codefort {
 
         protected void OnSelectedPanoramaChanged(System.Windows.DependencyPropertyChangedEventArgs b)
         {
-            this.CollectionObject.__n034aff475868e989bffaca98().__n30ab3318301f8ba1f8813132(this.Panoramas.IndexOf(this.SelectedPanorama));
+            this.CollectionObject.GetPanoramas().__n30ab3318301f8ba1f8813132(this.Panoramas.IndexOf(this.SelectedPanorama));
         }
         #endregion
         #region Properties
@@ -304,7 +304,7 @@ namespace ___codefort {
                 Holder73.ave(Holder60.aue(this.expandPanel, Holder60.Instance60), content, Holder73.Instance73); 
                 this.expandPanel.Visibility = Visibility.Collapsed; 
                 ObjectAssignHelper.amu(origin, content, ObjectAssignHelper.AssignTagThird);
-                host.__n42658543cb97d3b0c24fb426();
+                host.ResetView();
                 content.BeginAnimation(System.Windows.FrameworkElement.WidthProperty, null);
                 content.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, null);
                 content.Width = double.NaN;
@@ -319,7 +319,7 @@ namespace ___codefort {
             {
                 global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
                 HostControl host = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<HostControl>(content);
-                host.__n0804d66b8717344d9037ea7c();
+                host.ComputeFitSize();
                 this.IsDisplayingCloseButton = true;
             }
         }
@@ -376,14 +376,14 @@ namespace ___codefort {
         #region Properties
         public string TourName {
             get {
-                return ConcatHelper.akd(global::TourObjects.Tour.bAk.__nb4d9571befb88348d6339c86(), StringDecoder.vz("YV\u0010oS^Q}^\\T\u0011UOX"), ConcatHelper.ConcatTagSecond);
+                return ConcatHelper.Invoke(global::TourObjects.Tour.Current.__nb4d9571befb88348d6339c86(), StringDecoder.Decode("YV\u0010oS^Q}^\\T\u0011UOX"), ConcatHelper.ConcatTagSecond);
             }
         }
         #endregion
         #region Properties
         public System.Collections.Generic.List<FloorPlan> FloorPlans {
             get {
-                System.Collections.Generic.List<FloorPlan> value = global::TourObjects.Tour.bAk.FloorPlans;
+                System.Collections.Generic.List<FloorPlan> value = global::TourObjects.Tour.Current.FloorPlans;
                 return value;
             }
         }
@@ -391,7 +391,7 @@ namespace ___codefort {
         #region Properties
         public bool IsTourAvailable {
             get {
-                bool value = global::TourObjects.Tour.bAk.__n16ed9be8f203eaf5c68a923b();
+                bool value = global::TourObjects.Tour.Current.__n16ed9be8f203eaf5c68a923b();
                 return value;
             }
         }
@@ -399,7 +399,7 @@ namespace ___codefort {
         #region Properties
         public ToggleState FloorPlanState {
             get {
-                if (global::TourObjects.Tour.bAk.__n16ed9be8f203eaf5c68a923b() && global::TourObjects.Tour.bAk.FloorPlans.Count == 0)
+                if (global::TourObjects.Tour.Current.__n16ed9be8f203eaf5c68a923b() && global::TourObjects.Tour.Current.FloorPlans.Count == 0)
                 {
                     return ToggleState.Disabled;
                 }
@@ -416,7 +416,7 @@ namespace ___codefort {
             this.TabPreviews = new System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>();
             DisposeHelper.akz(Holder60.aue(this.tabHost, Holder60.Instance60), DisposeHelper.DisposeTagFifth);
             this.titleControl.UnregisterHandlers();
-            AppHost.Current.__nc06a1715cced47b64da91735(this.navigationHandler);
+            AppHost.Current.UnregisterBindings(this.navigationHandler);
         }
 
         private void OnCloseTimerTick(object sender, System.EventArgs e)
@@ -446,7 +446,7 @@ namespace ___codefort {
             return border;
         }
 
-        private void OnToggleItem(object sender, __n851c88d314db01ce1a34efbe m)
+        private void OnToggleItem(object sender, ActionEventArgs m)
         {
             if (this.IsRunningAnimation)
             {
@@ -455,7 +455,7 @@ namespace ___codefort {
             this.of();
         }
 
-        private void OnToggleClick(object sender, __n851c88d314db01ce1a34efbe m)
+        private void OnToggleClick(object sender, ActionEventArgs m)
         {
             bool? isExpand = Holder36.aru(this.primaryToggle, Holder36.Instance36);
 
@@ -478,7 +478,7 @@ namespace ___codefort {
                 return;
             }
 
-            global::System.Windows.Media.Animation.Storyboard storyboard = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("mZLVEZvR^XZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            global::System.Windows.Media.Animation.Storyboard storyboard = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("mZLVEZvR^XZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
             global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
             if (content == null)
             {
@@ -505,7 +505,7 @@ namespace ___codefort {
 
         public override void HandleNavigationRequest(NavigationArgs navEvent)
         { 
-            if (StringTags.ajq(navEvent.__n7362506d6a17ac02650c736a(), StringTags.NullStringTag))
+            if (StringTags.Invoke(navEvent.__n7362506d6a17ac02650c736a(), StringTags.NullStringTag))
             {
                 VirtualTourViewer.MainWindow._instance.EndBusy();
                 return;
@@ -527,12 +527,12 @@ namespace ___codefort {
             foreach (System.Collections.Generic.KeyValuePair<string, string> parameter in parameters)
             {
                 string key = parameter.Key;
-                if (key != null && Holder9.apn(key, StringDecoder.vz("OV\\"), Holder9.Instance9A))
+                if (key != null && Holder9.apn(key, StringDecoder.Decode("OV\\"), Holder9.Instance9A))
                 {
-                    this.CollectionObject.__n93c72956a3ed073b229fe803(this.CollectionObject.__ne63edea242807469604c6824(StringDecoder.vz("OV\\KJMZL")));
-                    if (this.CollectionObject.__ne78a3081474db456e4b97fc2() is ItemDataContext)
+                    this.CollectionObject.__n93c72956a3ed073b229fe803(this.CollectionObject.__ne63edea242807469604c6824(StringDecoder.Decode("OV\\KJMZL")));
+                    if (this.CollectionObject.GetStartItem() is ItemDataContext)
                     {
-                        (this.CollectionObject.__ne78a3081474db456e4b97fc2() as ItemDataContext).__n2f4b10f42e54e70b4e15283c(Holder86.awe(parameter.Value, Holder86.Instance86));
+                        (this.CollectionObject.GetStartItem() as ItemDataContext).SetIndex(Holder86.Invoke(parameter.Value, Holder86.Instance86));
                     }
                 }
             }
@@ -542,8 +542,8 @@ namespace ___codefort {
         #region Overrides
         protected override void OnNavigatedTo(global::System.EventArgs e)
         {
-            TourCollection collectionObject = TourObjects.Tour.bAk.__n632c4ea6360c65d4263a92ca()[Holder86.awe(base.__n1901beb92ae79c517cc2dc17().__ne8c21b5f6d45513c2bf10a65()[StringDecoder.vz("\\PSSZ\\KVPQP]UZ\\KV[")], Holder86.Instance86)];
-            CategoryInfo categoryLink = base.__n1901beb92ae79c517cc2dc17().__ne8c21b5f6d45513c2bf10a65().ContainsKey("CategoryTitle") ? TourObjects.Tour.bAk.__ne03d7c44fa4e0b7da52039be()[Holder87.awg(base.__n1901beb92ae79c517cc2dc17().__ne8c21b5f6d45513c2bf10a65()["CategoryTitle"], Holder87.Instance87)] : TourObjects.Tour.bAk.__n52ce5e8326700a9202663ae9()[collectionObject.__nac20f73f452d16a065f5b4e0()];
+            TourCollection collectionObject = TourObjects.Tour.Current.GetCollections()[Holder86.Invoke(base.GetNavigationContext().GetQueryString()[StringDecoder.Decode("\\PSSZ\\KVPQP]UZ\\KV[")], Holder86.Instance86)];
+            CategoryInfo categoryLink = base.GetNavigationContext().GetQueryString().ContainsKey("CategoryTitle") ? TourObjects.Tour.Current.__ne03d7c44fa4e0b7da52039be()[Holder87.awg(base.GetNavigationContext().GetQueryString()["CategoryTitle"], Holder87.Instance87)] : TourObjects.Tour.Current.__n52ce5e8326700a9202663ae9()[collectionObject.__nac20f73f452d16a065f5b4e0()];
 
             if (this.CollectionObject != collectionObject)
             {
@@ -557,15 +557,15 @@ namespace ___codefort {
             }
             if (this.CollectionObject.__n4ee5ebf7013938ac0ec40570())
             {
-                this.CollectionObject.__n034aff475868e989bffaca98().__nca71306e35e3182caa499cb8(new CollectionChangedHandler(this.SetPanoramas));
+                this.CollectionObject.GetPanoramas().Subscribe(new CollectionChangedHandler(this.SetPanoramas));
             }
             else 
             {
                 this.Panoramas = null; 
             }
-            base.Title = ThemeFileReader.anf(
-                this.CollectionObject.Name, string.Empty, TourObjects.Tour.bAk.__nb78d05ac5d3b6c7ac4cb5494(), ThemeFileReader.ThemeFileTag);
-            AppHost.Current.__n789d251f9dbf6bc28afd512c(this.navigationHandler);
+            base.Title = ThemeFileReader.Invoke(
+                this.CollectionObject.Name, string.Empty, TourObjects.Tour.Current.__nb78d05ac5d3b6c7ac4cb5494(), ThemeFileReader.ThemeFileTag);
+            AppHost.Current.RegisterBindings(this.navigationHandler);
             this.titleControl.RegisterHandlers();
             VirtualTourViewer.MainWindow._instance.EndBusy(); 
             base.OnNavigatedTo(e);
@@ -575,13 +575,13 @@ namespace ___codefort {
         public void SetPanoramas(global::System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d> b)
         {
             this.Panoramas = b;
-            this.SelectedPanorama = this.Panoramas[this.CollectionObject.__n034aff475868e989bffaca98().__n6fd0485771bca304d7247645()];
+            this.SelectedPanorama = this.Panoramas[this.CollectionObject.GetPanoramas().__n6fd0485771bca304d7247645()];
         }
 
         #region Navigation
         public void HideContent()
         {
-            AppHost.Current.__nc06a1715cced47b64da91735(this.navigationHandler);
+            AppHost.Current.UnregisterBindings(this.navigationHandler);
             this.titleControl.UnregisterHandlers();
         }
 
@@ -615,7 +615,7 @@ namespace ___codefort {
 
         private void OnFloorPlanMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (TourObjects.Tour.bAk.__n16ed9be8f203eaf5c68a923b() && TourObjects.Tour.bAk.FloorPlans.Count == 0)
+            if (TourObjects.Tour.Current.__n16ed9be8f203eaf5c68a923b() && TourObjects.Tour.Current.FloorPlans.Count == 0)
             {
                 VirtualTourViewer.App.PromptSaveTour(); 
                 SplashScreenHelper.anc(e, true, SplashScreenHelper.SplashTagSecond);
@@ -624,7 +624,7 @@ namespace ___codefort {
 
         private void OnBackgroundMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (this.IsDisplayingItem && ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) == (object)this.expandPanel || (object)this.titleControl == (object)VisualTreeHelpers.__n799c65b858cb8086ab89408b<CategoryBrowser>(ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) as global::System.Windows.DependencyObject))
+            if (this.IsDisplayingItem && ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) == (object)this.expandPanel || (object)this.titleControl == (object)VisualTreeHelpers.FindAncestor<CategoryBrowser>(ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) as global::System.Windows.DependencyObject))
             {
                 this.OnToggleItem(null, null);
             }
@@ -659,7 +659,7 @@ namespace ___codefort {
                 return;
             }
 
-            var daHighlight = ResourceFinder.aiz(this.rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQzQKZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            var daHighlight = ResourceFinder.Invoke(this.rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQzQKZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
             if (daHighlight == null)
             {
                 return;
@@ -667,11 +667,11 @@ namespace ___codefort {
             Holder91.awr(button, 50, Holder91.Instance91A);
             Holder59.auc(
                 border,
-                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQwPIZM}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQwPIZM}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
                 Holder59.Instance59B);
             Holder59.auc(
                 border,
-                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQwPIZM}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQwPIZM}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
                 Holder59.Instance59C); 
             DisposeHelper.akz(daHighlight, DisposeHelper.DisposeTagSixth);
             Holder79.avq(daHighlight, border, Holder79.Instance79);
@@ -705,7 +705,7 @@ namespace ___codefort {
                 return;
             }
 
-            var daUnhighlight = ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQsZ^IZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            var daUnhighlight = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQsZ^IZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
             if (daUnhighlight == null)
             {
                 return;
@@ -714,11 +714,11 @@ namespace ___codefort {
 
             Holder59.auc(
                 border,
-                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQ}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQ}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
                 Holder59.Instance59B);
             Holder59.auc(
                 border,
-                ResourceFinder.aiz(rootElement.Resources, StringDecoder.vz("~QVR^KZ[vKZR}JKKPQ}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
+                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQ}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
                 Holder59.Instance59C);
             DisposeHelper.akz(daUnhighlight, DisposeHelper.DisposeTagSixth);
             Holder79.avq(daUnhighlight, border, Holder79.Instance79);
@@ -732,16 +732,16 @@ namespace ___codefort {
 
         static CategoryPage()
         {
-            BackgroundImageProperty = DependencyProperty.Register(StringDecoder.vz(""), typeof(System.Windows.Media.Imaging.BitmapSource), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnBackgroundImageChanged)));
-            CollectionObjectProperty = DependencyProperty.Register(StringDecoder.vz("|PSSZ\\KVPQp]UZ\\K"), typeof(TourCollection), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCollectionObjectChanged)));
-            CategoryLinkProperty = DependencyProperty.Register(StringDecoder.vz("|^KZXPMFsVQT"), typeof(CategoryInfo), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCategoryLinkChanged)));
-            PanoramasProperty = DependencyProperty.Register(StringDecoder.vz("o^QPM^R^L"), typeof(System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d>), typeof(CategoryPage), new PropertyMetadata(null));
-            SelectedPanoramaProperty = DependencyProperty.Register(StringDecoder.vz("lZSZ\\KZ[o^QPM^R^"), typeof(__n73af93a71c9e9f51cedbd57d), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnSelectedPanoramaChanged)));
-            CurrentButtonProperty = DependencyProperty.Register(StringDecoder.vz(""), typeof(System.Windows.Controls.Button), typeof(CategoryPage), new PropertyMetadata(null));
-            IsDisplayingItemProperty = DependencyProperty.Register(StringDecoder.vz("vL{VLOS^FVQXvKZR"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingItemChanged)));
-            IsDisplayingCloseButtonProperty = DependencyProperty.Register(StringDecoder.vz("vL{VLOS^FVQX|SPLZ}JKKPQ"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingCloseButtonChanged)));
-            TabPreviewsProperty = DependencyProperty.Register(StringDecoder.vz("k^]oMZIVZHL"), typeof(System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>), typeof(CategoryPage), new PropertyMetadata(null));
-            IsRunningAnimationProperty = DependencyProperty.Register(StringDecoder.vz(""), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false));
+            BackgroundImageProperty = DependencyProperty.Register(StringDecoder.Decode("}^\\TXMPJQ[vR^XZ"), typeof(System.Windows.Media.Imaging.BitmapSource), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnBackgroundImageChanged)));
+            CollectionObjectProperty = DependencyProperty.Register(StringDecoder.Decode("|PSSZ\\KVPQp]UZ\\K"), typeof(TourCollection), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCollectionObjectChanged)));
+            CategoryLinkProperty = DependencyProperty.Register(StringDecoder.Decode("|^KZXPMFsVQT"), typeof(CategoryInfo), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCategoryLinkChanged)));
+            PanoramasProperty = DependencyProperty.Register(StringDecoder.Decode("o^QPM^R^L"), typeof(System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d>), typeof(CategoryPage), new PropertyMetadata(null));
+            SelectedPanoramaProperty = DependencyProperty.Register(StringDecoder.Decode("lZSZ\\KZ[o^QPM^R^"), typeof(__n73af93a71c9e9f51cedbd57d), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnSelectedPanoramaChanged)));
+            CurrentButtonProperty = DependencyProperty.Register(StringDecoder.Decode("|JMMZQK}JKKPQ"), typeof(System.Windows.Controls.Button), typeof(CategoryPage), new PropertyMetadata(null));
+            IsDisplayingItemProperty = DependencyProperty.Register(StringDecoder.Decode("vL{VLOS^FVQXvKZR"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingItemChanged)));
+            IsDisplayingCloseButtonProperty = DependencyProperty.Register(StringDecoder.Decode("vL{VLOS^FVQX|SPLZ}JKKPQ"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingCloseButtonChanged)));
+            TabPreviewsProperty = DependencyProperty.Register(StringDecoder.Decode("k^]oMZIVZHL"), typeof(System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>), typeof(CategoryPage), new PropertyMetadata(null));
+            IsRunningAnimationProperty = DependencyProperty.Register(StringDecoder.Decode("vLmJQQVQX~QVR^KVPQ"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false));
         }
     }
 }

@@ -7,6 +7,12 @@ namespace ___codefort
 
     public sealed partial class DialogWindow : Window
     {
+        public DialogWindow(string message)
+        {
+            InitializeComponent();
+            messageText.Text = message;
+        }
+
         private void OnSourceInitialized(object sender, EventArgs e)
         {
             IntPtr handle = new WindowInteropHelper(sender as Window).Handle;

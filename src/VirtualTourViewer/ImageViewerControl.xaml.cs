@@ -69,6 +69,7 @@ namespace ___codefort
 
         private void HandleSourceChanged(DependencyPropertyChangedEventArgs e)
         {
+            pictureControl.Source = Source;
             CategoryPage page = VisualTreeHelpers.FindAncestor<CategoryPage>(this);
             ItemDataContext item = DataContext as ItemDataContext;
             if (page != null && item != null && ReferenceEquals(item.CollectionObject.GetStartItem(), item))

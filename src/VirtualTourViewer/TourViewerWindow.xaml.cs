@@ -6,6 +6,7 @@ namespace ___codefort
     using System.Windows.Automation.Peers;
     using System.Windows.Automation.Provider;
     using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Threading;
@@ -24,6 +25,8 @@ namespace ___codefort
         public TourViewerWindow(ButtonLayout settings, List<MenuEntry> files)
         {
             InitializeComponent();
+            hideTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(3d) };
+            hideTimer.Tick += OnHideTimerTick;
             viewModel = new ViewerSettingsContext(settings, files);
             UpdateSizeChecks();
             DataContext = viewModel;
@@ -83,6 +86,29 @@ namespace ___codefort
         {
             controlsGrid.Visibility = Visibility.Visible;
             hideTimer.Start();
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            lastMousePosition = e.GetPosition(controlsGrid);
+            ShowControls();
+        }
+
+        private void OnPreviousClicked(object sender, RoutedEventArgs e)
+        {
+            tourPlayer.Previous();
+        }
+
+        private void OnNextClicked(object sender, RoutedEventArgs e)
+        {
+            tourPlayer.Next();
+        }
+
+        private void OnFullscreenToggled(object sender, RoutedEventArgs e)
+        {
+            bool fullscreen = ((ToggleButton)sender).IsChecked == true;
+            WindowStyle = fullscreen ? WindowStyle.None : WindowStyle.SingleBorderWindow;
+            WindowState = fullscreen ? WindowState.Maximized : WindowState.Normal;
         }
 
         protected override void OnMouseDown(MouseButtonEventArgs e)

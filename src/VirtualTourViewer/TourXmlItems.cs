@@ -78,7 +78,7 @@ namespace VirtualTourViewer
 
             if (sImageFileName != null)
             {
-                Image = OlsImage.ToImageSource(OlsImage.Load(col.GetFolderPath() + sImageFileName));
+                Image = OlsImage.Load(col.GetFolderPath() + sImageFileName).Image;
             }
         }
     }

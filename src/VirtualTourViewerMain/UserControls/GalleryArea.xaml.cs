@@ -15,6 +15,9 @@ namespace ___codefort
 {
     public sealed partial class PictureGalleryControl : UserControl
     {
+        private PictureLoader model;
+        private ActionBindingList commandBindings;
+
         public static readonly DependencyProperty PictureListProperty =
             DependencyProperty.Register("PictureList", typeof(ItemDataContext), typeof(PictureGalleryControl),
             new PropertyMetadata(null, OnPictureListChanged));
@@ -28,6 +31,15 @@ namespace ___codefort
         private static void OnPictureListChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((PictureGalleryControl)d).OnPictureListChanged(e);
+        }
+
+        /// <summary>
+        /// Loads the pictures of the new list, whose collection becomes the tour's current one.
+        /// </summary>
+        private void OnPictureListChanged(DependencyPropertyChangedEventArgs e)
+        {
+            PictureList.SetCurrentObject(PictureList.CollectionObject.Id);
+            LoadPictures();
         }
 
         private void SetPictures(PictureLoader e)
@@ -49,7 +61,7 @@ namespace ___codefort
         private void ProcessXml(XElement e, object sender)
         {
             var resolver = new PictureLoader();
-            resolver.Load(Tour.Instance.GetCollectionObject(), e);
+            resolver.Load(Tour.Current.GetCollectionObject(), e);
 
             this.SetPictures(resolver);
         }
@@ -201,6 +213,8 @@ namespace ___codefort
             binding.Add(new ActionBinding(MainWindow.ExtendPreviousCommand, new ActionHandler(Browse_Last)));
             binding.Add(new ActionBinding(MainWindow.ExtendNextCommand, new ActionHandler(Browse_Next)));
             commandBindings = binding;
+            Loaded += delegate { RegisterView(); };
+            Unloaded += delegate { UnregisterView(); };
 
             // Bind the ListBox to this control
             this.pictureListBox.DataContext = this;
@@ -263,7 +277,7 @@ namespace ___codefort
         {
             if (PictureList.IsSlideApp())
             {
-                SetPictures(Tour.Instance.GetSlideLoader());
+                SetPictures(Tour.Current.GetSlideLoader());
                 return;
             }
 

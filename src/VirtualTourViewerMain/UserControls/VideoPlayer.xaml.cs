@@ -98,7 +98,7 @@ namespace ___codefort
             get { return videoSurface; }
         }
 
-        public override Size ComputeDesiredSize()
+        public override Size ComputeFitSize()
         {
             ((VideoPlayback)this.videoSurface).PlayPause(true);
             return default(Size);

@@ -1,0 +1,32 @@
+namespace VirtualTourViewer
+{
+    using System.Windows;
+    using ___codefort;
+    using TourObjects;
+
+    /// <summary>
+    /// Loads the tour folder named on the command line, then opens MainWindow.
+    /// </summary>
+    public partial class App : Application
+    {
+        public static App Instance
+        {
+            get { return (App)Current; }
+        }
+
+        public static string FindResourceString(string key)
+        {
+            return (string)Current.FindResource(key);
+        }
+
+        public static void PromptSaveTour()
+        {
+            new DialogWindow(FindResourceString("StringSaveTour")) { Owner = Current.MainWindow }.ShowDialog();
+        }
+
+        private void OnStartup(object sender, StartupEventArgs e)
+        {
+            Tour.Load(e.Args[0]);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace ___codefort
+{
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
+    using TourObjects;
+    using VirtualTourViewer;
+
+    /// <summary>
+    /// Lists the categories of the tour; a click opens the first collection of a category.
+    /// </summary>
+    public sealed partial class CategoryBrowser : UserControl
+    {
+        public CategoryBrowser()
+        {
+            InitializeComponent();
+            categoryList.ItemsSource = Tour.Current.__n52ce5e8326700a9202663ae9().Values;
+        }
+
+        /// <summary>
+        /// Starts listening to the clicks on the categories, while the page is shown.
+        /// </summary>
+        public void RegisterHandlers()
+        {
+            categoryList.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(OnCategoryClick));
+        }
+
+        public void UnregisterHandlers()
+        {
+            categoryList.RemoveHandler(ButtonBase.ClickEvent, new RoutedEventHandler(OnCategoryClick));
+        }
+
+        private void OnCategoryClick(object sender, RoutedEventArgs e)
+        {
+            CategoryInfo category = (CategoryInfo)((FrameworkElement)e.OriginalSource).DataContext;
+            MainWindow.NavigateTo(category.Collections[0].GetLinkTarget() + "/" + ResourceHelper.EncodeText(category.Title));
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace ___codefort
+{
+    // The fields of the three navigation states, one class under three names.
+    public sealed partial class CategoryNavigationState
+    {
+        private TourCollection collectionObject;
+        private CategoryInfo categoryLink;
+    }
+
+    public sealed partial class CollectionNavigationState
+    {
+        private TourCollection collectionObject;
+        private CategoryInfo categoryLink;
+    }
+
+    public sealed partial class CollectionPageState
+    {
+        private TourCollection collectionObject;
+        private CategoryInfo categoryLink;
+    }
+}
