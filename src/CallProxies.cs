@@ -98,7 +98,7 @@ namespace ___codefort
     public static class Holder86 { public const int Instance86 = 0; public static int Invoke(string text, int tag) { return int.Parse(text); } }
     public static class Holder43 { public const int Instance43 = 0; public static bool Invoke(string text, ref int value, int tag) { return int.TryParse(text, out value); } }
     public static class Holder87 { public const int Instance87 = 0; public static string awg(string text, int tag) { return Uri.UnescapeDataString(text); } }
-    public static class StringTags { public const int NullStringTag = 0; public static bool Invoke(string text, int tag) { return string.IsNullOrEmpty(text); } }
+    public static class StringTags { public const int NullStringTag = 0; public static bool Invoke(string text, int tag) { return string.IsNullOrWhiteSpace(text); } }
     public static class ConcatHelper { public const int ConcatTagSecond = 2; public static string Invoke(string first, string second, int tag) { return string.Concat(first, second); } }
     public static class ThemeFileReader { public const int ThemeFileTag = 0; public static string Invoke(string first, string second, string third, int tag) { return string.Concat(first, second, third); } }
     public static class Holder67 { public const int Instance67 = 0; public static string Invoke(object first, object second, object third, int tag) { return string.Concat(first, second, third); } }

@@ -89,6 +89,15 @@ namespace ___codefort
             : base(LuceneVersion.LUCENE_48, defaultField, analyzer)
         {
         }
+
+        /// <summary>
+        /// Reads the text of the search box as the words to find, whatever characters it holds; a text without
+        /// words finds nothing.
+        /// </summary>
+        public override Query Parse(string query)
+        {
+            return GetFieldQuery(Field, query, false) ?? new BooleanQuery();
+        }
     }
 
     /// <summary>

@@ -59,6 +59,7 @@ namespace ___codefort
             {
                 ShowControls();
                 tourPlayer.IsPlaying = !tourPlayer.IsPlaying;
+                e.Handled = true;
                 return;
             }
 
@@ -80,6 +81,7 @@ namespace ___codefort
             ButtonAutomationPeer peer = new ButtonAutomationPeer(button);
             IInvokeProvider invoker = peer.GetPattern(PatternInterface.Invoke) as IInvokeProvider;
             invoker.Invoke();
+            e.Handled = true;
         }
 
         private void ShowControls()

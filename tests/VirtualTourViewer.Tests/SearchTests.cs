@@ -47,6 +47,16 @@ namespace VirtualTourViewer.Tests
         }
 
         [Fact]
+        public void TextsWithQuerySyntaxSearchTheirWords()
+        {
+            foreach (string text in new[] { "AC/DC hall", "hall!", "\"hall", "(hall", "*hall", "hall AND", "hall:" })
+            {
+                Assert.Equal(3, Search(text).Count());
+            }
+            Assert.Equal(0, Search("!? ").Count());
+        }
+
+        [Fact]
         public void TheSnippetMarksTheHits()
         {
             DocumentReader reader = new DocumentReader();

@@ -213,6 +213,7 @@ namespace ___codefort
             binding.Add(new ActionBinding(MainWindow.ExtendPreviousCommand, new ActionHandler(Browse_Last)));
             binding.Add(new ActionBinding(MainWindow.ExtendNextCommand, new ActionHandler(Browse_Next)));
             commandBindings = binding;
+            pictureListBox.CommandBindings.AddRange(binding);
             Loaded += delegate { RegisterView(); };
             Unloaded += delegate { UnregisterView(); };
 

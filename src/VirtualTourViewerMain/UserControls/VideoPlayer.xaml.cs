@@ -12,6 +12,11 @@ namespace ___codefort
         public static readonly DependencyProperty FilenameProperty = DependencyProperty.Register("Filename", typeof(string), typeof(VideoPlayerControl), new PropertyMetadata(null, OnFilenameChanged));
         private string currFile = null;
 
+        public VideoPlayerControl()
+        {
+            InitializeComponent();
+        }
+
         public string Filename
         {
             get { return (string)GetValue(FilenameProperty); }
@@ -101,6 +106,7 @@ namespace ___codefort
         public override Size ComputeFitSize()
         {
             ((VideoPlayback)this.videoSurface).PlayPause(true);
+            Focus();
             return default(Size);
         }
     }
