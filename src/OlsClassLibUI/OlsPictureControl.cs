@@ -20,6 +20,7 @@ namespace OlsClassLib.OlsClassLibUI
         {
             HorizontalScrollBarVisibility = ScrollBarVisibility.Auto;
             VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
+            Focusable = false; // a click goes on to the button or gallery that holds the picture, and the keys stay theirs
             image.LayoutTransform = scale;
             Content = image;
             SizeChanged += delegate

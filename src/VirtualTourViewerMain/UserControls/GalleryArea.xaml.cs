@@ -214,6 +214,7 @@ namespace ___codefort
             binding.Add(new ActionBinding(MainWindow.ExtendNextCommand, new ActionHandler(Browse_Next)));
             commandBindings = binding;
             pictureListBox.CommandBindings.AddRange(binding);
+            CommandBindings.AddRange(binding);
             Loaded += delegate { RegisterView(); };
             Unloaded += delegate { UnregisterView(); };
 
