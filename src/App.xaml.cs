@@ -1,5 +1,6 @@
 namespace VirtualTourViewer
 {
+    using System.IO;
     using System.Windows;
     using ___codefort;
     using TourObjects;
@@ -26,7 +27,14 @@ namespace VirtualTourViewer
 
         private void OnStartup(object sender, StartupEventArgs e)
         {
+            if (e.Args.Length == 0 || !Directory.Exists(e.Args[0]))
+            {
+                MessageBox.Show(FindResourceString("StringNoTourFolder"));
+                Shutdown(1);
+                return;
+            }
             Tour.Load(e.Args[0]);
+            new MainWindow().Show();
         }
     }
 }

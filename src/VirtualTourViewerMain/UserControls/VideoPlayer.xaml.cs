@@ -75,7 +75,8 @@ namespace ___codefort
             }
 
             // hide player
-            this.hintPanel.Visibility = Visibility.Collapsed;
+            this.Visibility = Visibility.Collapsed;
+            ((VideoPlayback)this.videoSurface).PlayPause(false);
         }
 
         /// <summary>
@@ -105,6 +106,7 @@ namespace ___codefort
 
         public override Size ComputeFitSize()
         {
+            this.Visibility = Visibility.Visible;
             ((VideoPlayback)this.videoSurface).PlayPause(true);
             Focus();
             return default(Size);
