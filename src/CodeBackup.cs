@@ -24,19 +24,19 @@ public sealed partial class ImageResultEntry : TourObjectItem
 {
 public override System.Windows.Media.ImageSource Image {
 get {
-return OlsClassLib.OlsClassLibCore.OlsImage.Load(ThemeFileReader.Invoke(TourObjects.Tour.Current.GetImagesFolder(), _fileId, StringDecoder.Decode("\u0011UOX"), ThemeFileReader.ThemeFileTag)).Image;
+return OlsClassLib.OlsClassLibCore.OlsImage.Load(string.Concat(TourObjects.Tour.Current.GetImagesFolder(), _fileId, StringDecoder.Decode("\u0011UOX"))).Image;
 }
 }
 public override string Link {
 get {
-return Holder67.Invoke( CollectionObject.GetLinkTarget(), StringDecoder.Decode( "\0OV\\\u0002"),  (object)( _imageIndex), Holder67.Instance67);
+return string.Concat(CollectionObject.GetLinkTarget(), StringDecoder.Decode( "\0OV\\\u0002"), (object)( _imageIndex));
 }
 }
 public ImageResultEntry( ___codefort.TourCollection collectionObject,  string fileId,  string imageIndex,  string text)
 : base(collectionObject,  text)
 {
 int b = 0;
-Holder43.Invoke( imageIndex, ref b, Holder43.Instance43);
+int.TryParse(imageIndex, out b);
 this._imageIndex = b;
 _fileId =  fileId;
 }
@@ -91,14 +91,14 @@ this.DataContext = ( this);
 private void Search(string searchText) {
 this.SearchedForString = searchText;
 this.Tabs.Clear();
-if  ( ( StringTags.Invoke( searchText, StringTags.NullStringTag))) {
+if  ( ( string.IsNullOrWhiteSpace(searchText))) {
 return;
 }
-base.Title = Holder67.Invoke( SearchedForString, StringDecoder.Decode( ""), ResourceFinder.Invoke( DocumentResourceKeys.Invoke( VirtualTourViewer.App.Instance, DocumentResourceKeys.ResourcesOwnerKey), StringDecoder.Decode( "lKMVQXlZ^M\\W"), ResourceFinder.resourceFinderKey), Holder67.Instance67);
+base.Title = string.Concat(SearchedForString, StringDecoder.Decode( ""), VirtualTourViewer.App.Instance.Resources[StringDecoder.Decode( "lKMVQXlZ^M\\W")]);
 LocalizedNameItemOne collectionResults = new LocalizedNameItemOne();
 LocalizedNameItemTwo imageResults = new LocalizedNameItemTwo();
  LocalizedNameItemThree glossaryResults = new LocalizedNameItemThree();
- ISearchEngine searchEngine = new SearchEngine( Holder94.Invoke( TourObjects.Tour.Current.GetContentFolder(), StringDecoder.Decode( "YKLc"), TourObjects.Tour.Current.GetLanguage().Culture, StringDecoder.Decode( "c"), Holder94.Instance94));
+ ISearchEngine searchEngine = new SearchEngine( string.Concat(TourObjects.Tour.Current.GetContentFolder(), StringDecoder.Decode( "YKLc"), TourObjects.Tour.Current.GetLanguage().Culture, StringDecoder.Decode( "c")));
  IDocumentReader documentReader = new DocumentReader();
  QueryBuilder queryBuilder = new QueryBuilder( StringDecoder.Decode( "\\PQKZQK"), documentReader);
  SearchQuery query = queryBuilder.Parse(searchText);
@@ -113,16 +113,16 @@ NoResultsPanel.Visibility = System.Windows.Visibility.Collapsed;
 SnippetBuilder snippetBuilder = new SnippetBuilder(new QuerySnippetSource(  query));
 for ( int i = 0; ( i) < results.Count(); i++) {
  string content = results.GetDocument( i).Get( StringDecoder.Decode( "\\PQKZQK"));
- TextTokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), (System.IO.TextReader)Holder95.Invoke( content, Holder95.Instance95));
+ TextTokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), (System.IO.TextReader)new StringReader(content));
  string snippet = snippetBuilder.GetBestFragments( tokens, content, 3, StringDecoder.Decode( ""));
-if  ( ( !StringTags.Invoke( results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")), StringTags.NullStringTag))) {
- ___codefort.GlossaryEntry glossaryEntry = TourObjects.Tour.Current.GetGlossaryEntries()[Holder86.Invoke( results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")), Holder86.Instance86)];
+if  ( ( !string.IsNullOrWhiteSpace(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV["))))) {
+ ___codefort.GlossaryEntry glossaryEntry = TourObjects.Tour.Current.GetGlossaryEntries()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")))];
  glossaryResults.Items.Add(( FormattedTextBuilder)( new GlossaryResultEntry(  glossaryEntry,  snippet)));
 }
 else {
- ___codefort.TourCollection collection = TourObjects.Tour.Current.GetCollections()[Holder86.Invoke( results.GetDocument( i).Get( StringDecoder.Decode( "YVSZV[")), Holder86.Instance86)];
+ ___codefort.TourCollection collection = TourObjects.Tour.Current.GetCollections()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "YVSZV[")))];
 string imageFile = results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZV["));
-if  ( ( !StringTags.Invoke( imageFile, StringTags.NullStringTag))) {
+if  ( ( !string.IsNullOrWhiteSpace(imageFile))) {
 imageResults.Items.Add(( FormattedTextBuilder)( new ImageResultEntry(  collection,  imageFile, results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZVQ[ZG")),  snippet)));
 }
 else {
@@ -164,10 +164,10 @@ private void SearchButton_Click( object sender,  RoutedEventArgs e) {
 StartSearch();
 }
 private void StartSearch() {
-VirtualTourViewer.MainWindow.NavigateTo(ConcatHelper.Invoke(StringDecoder.Decode("LZ^M\\W\u0010"), ResourceHelper.EncodeText( ExceptionInfoHelper.Invoke( SearchTextBox, ExceptionInfoHelper.ExceptionTagThird)),  ConcatHelper.ConcatTagSecond));
+VirtualTourViewer.MainWindow.NavigateTo(string.Concat(StringDecoder.Decode("LZ^M\\W\u0010"), ResourceHelper.EncodeText( SearchTextBox.Text)));
 }
 private void SearchTextBox_KeyDown( object sender, System.Windows.Input.KeyEventArgs e) {
-if  ( ( Holder17.Invoke( e, Holder17.Instance17) == System.Windows.Input.Key.Return)) {
+if  ( ( e.Key == System.Windows.Input.Key.Return)) {
 StartSearch();
 }
 }
@@ -177,11 +177,11 @@ VirtualTourViewer.MainWindow._instance.EndBusy();
 base.OnNavigatedTo( e);
 }
 public System.Windows.Navigation.CustomContentState GetContentState() {
-return ( new SearchPageState( SearchedForString,  Holder42.Invoke( ResultTabs, Holder42.Instance42C)));
+return ( new SearchPageState( SearchedForString,  ResultTabs.SelectedIndex));
 }
 static  SearchPage() {
-SearchedForStringProperty = Holder8.Invoke( StringDecoder.Decode( "lZ^M\\WZ[yPMlKMVQX"), Holder5.Invoke( typeof(string).TypeHandle, Holder5.Instance5), Holder5.Invoke( typeof( SearchPage).TypeHandle, Holder5.Instance5), Holder96.Invoke( StringDecoder.Decode( ""), Holder96.Instance96), Holder8.Instance8);
-SelectedTabProperty = Holder8.Invoke( StringDecoder.Decode( "lZSZ\\KZ[k^]"), Holder5.Invoke( typeof(ResultGroup).TypeHandle, Holder5.Instance5), Holder5.Invoke( typeof( SearchPage).TypeHandle, Holder5.Instance5), Holder96.Invoke( null, Holder96.Instance96), Holder8.Instance8);
+SearchedForStringProperty = DependencyProperty.Register(StringDecoder.Decode( "lZ^M\\WZ[yPMlKMVQX"), typeof(string), typeof( SearchPage), new PropertyMetadata(StringDecoder.Decode( "")));
+SelectedTabProperty = DependencyProperty.Register(StringDecoder.Decode( "lZSZ\\KZ[k^]"), typeof(ResultGroup), typeof( SearchPage), new PropertyMetadata(null));
 }
 }
 }

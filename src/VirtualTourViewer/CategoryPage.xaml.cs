@@ -77,7 +77,7 @@ namespace ___codefort {
                 }
             }
             TourViewerWindow dlg = new TourViewerWindow(options, items);
-            DisposeHelper.akz(dlg, DisposeHelper.DisposeTagSecond);
+            dlg.ShowDialog();
         }
         #endregion
         
@@ -125,24 +125,24 @@ namespace ___codefort {
 
         protected void OnCollectionObjectChanged(System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            var button = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("}JKKPQkZROS^KZ"), ResourceFinder.resourceFinderKey) as System.Windows.DataTemplate;
-            DisposeHelper.akz(Holder60.aue(tabHost, Holder60.Instance60), DisposeHelper.DisposeTagFifth); 
+            var button = rootElement.Resources[StringDecoder.Decode("}JKKPQkZROS^KZ")] as System.Windows.DataTemplate;
+            tabHost.Children.Clear(); 
             this.TabPreviews = new global::System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>();
-            ItemTemplateSelector tabDataTemplate = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("oMZIVZHlZSZ\\KPM"), ResourceFinder.resourceFinderKey) as ItemTemplateSelector;
+            ItemTemplateSelector tabDataTemplate = rootElement.Resources[StringDecoder.Decode("oMZIVZHlZSZ\\KPM")] as ItemTemplateSelector;
             foreach (CollectionItemContext item in this.CollectionObject.__nab44a0b6198cf5d9b98ba842())
             {
-                global::System.Windows.DataTemplate dataTemplate = Holder68.auu(tabDataTemplate, item, null, Holder68.Instance68);
+                global::System.Windows.DataTemplate dataTemplate = tabDataTemplate.SelectTemplate(item, null);
                 if (dataTemplate != null)
                 {
-                    System.Windows.FrameworkElement content = Holder2.aon(dataTemplate, Holder2.Instance2B) as System.Windows.FrameworkElement;
+                    System.Windows.FrameworkElement content = dataTemplate.LoadContent() as System.Windows.FrameworkElement;
                     content.DataContext = item;
                     this.TabPreviews.Add(content);
                 }
             }
-            this.CurrentButton = Holder2.aon(button, Holder2.Instance2B) as System.Windows.Controls.Button;
+            this.CurrentButton = button.LoadContent() as System.Windows.Controls.Button;
             for (int i = 0; i < this.CollectionObject.__nab44a0b6198cf5d9b98ba842().Count - 1; i++)
             {
-                Holder61.aug(Holder60.aue(this.tabHost, Holder60.Instance60), Holder2.aon(button, Holder2.Instance2B) as System.Windows.Controls.Button, Holder61.Instance61);
+                this.tabHost.Children.Add(button.LoadContent() as System.Windows.Controls.Button);
             }
             this.UpdateButtonSizes();
             this.AssignTabContents();
@@ -153,26 +153,26 @@ namespace ___codefort {
         private void AssignTabContents()
         {
             System.Windows.Controls.ContentPresenter contentPresenter = this.GetButtonContentPresenter(this.CurrentButton);
-            ObjectAssignHelper.amu(contentPresenter, null, ObjectAssignHelper.AssignTagThird);
+            contentPresenter.Content = null;
             foreach (System.Windows.Controls.Button button in this.tabHost.Children)
             {
                 contentPresenter = this.GetButtonContentPresenter(button);
-                ObjectAssignHelper.amu(contentPresenter, null, ObjectAssignHelper.AssignTagThird);
+                contentPresenter.Content = null;
             }
             int i = 0; 
             foreach (global::System.Windows.FrameworkElement fe in this.TabPreviews)
             {
                 if (!(fe.DataContext as CollectionItemContext).__n596c1c84e6258711a90c5377())
                 {
-                    System.Windows.Controls.Button v1 = Holder69.auw(Holder60.aue(this.tabHost, Holder60.Instance60), i, Holder69.Instance69) as System.Windows.Controls.Button;
+                    System.Windows.Controls.Button v1 = this.tabHost.Children[i] as System.Windows.Controls.Button;
                     contentPresenter = this.GetButtonContentPresenter(v1);
-                    ObjectAssignHelper.amu(contentPresenter, fe, ObjectAssignHelper.AssignTagThird);
+                    contentPresenter.Content = fe;
                     i++;
                 }
                 else
                 {
                     contentPresenter = this.GetButtonContentPresenter(this.CurrentButton);
-                    ObjectAssignHelper.amu(contentPresenter, fe, ObjectAssignHelper.AssignTagThird);
+                    contentPresenter.Content = fe;
                 }
             }
         }
@@ -187,21 +187,22 @@ namespace ___codefort {
                 d = (b as System.Windows.Controls.Button);
             }
             if (d == null) {
-                throw Holder70.auy(StringDecoder.Decode("QP\u001F]JKKPQ"), Holder70.Instance70);
+                throw new InvalidOperationException(StringDecoder.Decode("QP\u001F]JKKPQ"));
             }
-            global::System.Windows.Controls.Border v1 = ValueAccessor.ali(d, ValueAccessor.ValueTagThird) as System.Windows.Controls.Border;
-            global::System.Windows.Controls.ContentPresenter v2 = Holder69.auw(Holder60.aue(Holder71.ava(v1, Holder71.Instance71) as System.Windows.Controls.Grid, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.Controls.ContentPresenter;
+            d.ApplyTemplate();
+            global::System.Windows.Controls.Border v1 = System.Windows.Media.VisualTreeHelper.GetChild(d, 0) as System.Windows.Controls.Border;
+            global::System.Windows.Controls.ContentPresenter v2 = (v1.Child as System.Windows.Controls.Grid).Children[0] as System.Windows.Controls.ContentPresenter;
             return v2;
         }
 
         private void UpdateButtonSizes()
         {
             if (this.CurrentButton == null) return;
-            this.CurrentButton.Height = Holder72.avc(this.buttonBaseSize, Holder72.Instance72) * 0.65;
-            this.CurrentButton.Width = Holder72.avc(this.buttonBaseSize, Holder72.Instance72);
+            this.CurrentButton.Height = this.buttonBaseSize.ActualWidth * 0.65;
+            this.CurrentButton.Width = this.buttonBaseSize.ActualWidth;
             foreach (System.Windows.Controls.Button button in this.tabHost.Children)
             {
-                button.Width = Holder72.avc(this.buttonBaseSize, Holder72.Instance72) / 2;
+                button.Width = this.buttonBaseSize.ActualWidth / 2;
                 button.Height = button.Width;
             }
         }
@@ -299,11 +300,11 @@ namespace ___codefort {
             {
                 System.Windows.Controls.Button disabledButton = this.CurrentButton;
                 global::System.Windows.Controls.ContentPresenter origin = GetContentPresenterFromButton(disabledButton);
-                global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
+                global::System.Windows.FrameworkElement content = this.expandPanel.Children[0] as System.Windows.FrameworkElement;
                 HostControl host = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<HostControl>(content);
-                Holder73.ave(Holder60.aue(this.expandPanel, Holder60.Instance60), content, Holder73.Instance73); 
+                this.expandPanel.Children.Remove(content); 
                 this.expandPanel.Visibility = Visibility.Collapsed; 
-                ObjectAssignHelper.amu(origin, content, ObjectAssignHelper.AssignTagThird);
+                origin.Content = content;
                 host.ResetView();
                 content.BeginAnimation(System.Windows.FrameworkElement.WidthProperty, null);
                 content.BeginAnimation(System.Windows.FrameworkElement.HeightProperty, null);
@@ -317,7 +318,7 @@ namespace ___codefort {
             }
             else
             {
-                global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
+                global::System.Windows.FrameworkElement content = this.expandPanel.Children[0] as System.Windows.FrameworkElement;
                 HostControl host = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<HostControl>(content);
                 host.ComputeFitSize();
                 this.IsDisplayingCloseButton = true;
@@ -345,11 +346,11 @@ namespace ___codefort {
         {
             if (this.IsDisplayingCloseButton)
             {
-                DisposeHelper.akz(this.closeTimer, DisposeHelper.DisposeTagThird);
+                this.closeTimer.Start();
             }
             else
             {
-                DisposeHelper.akz(this.closeTimer, DisposeHelper.DisposeTagFourth);
+                this.closeTimer.Stop();
             }
         }
         #endregion
@@ -376,7 +377,7 @@ namespace ___codefort {
         #region Properties
         public string TourName {
             get {
-                return ConcatHelper.Invoke(global::TourObjects.Tour.Current.__nb4d9571befb88348d6339c86(), StringDecoder.Decode("YV\u0010oS^Q}^\\T\u0011UOX"), ConcatHelper.ConcatTagSecond);
+                return string.Concat(global::TourObjects.Tour.Current.__nb4d9571befb88348d6339c86(), StringDecoder.Decode("YV\u0010oS^Q}^\\T\u0011UOX"));
             }
         }
         #endregion
@@ -414,7 +415,7 @@ namespace ___codefort {
             this.CurrentButton = null;
             this.BackgroundImage = null;
             this.TabPreviews = new System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>();
-            DisposeHelper.akz(Holder60.aue(this.tabHost, Holder60.Instance60), DisposeHelper.DisposeTagFifth);
+            this.tabHost.Children.Clear();
             this.titleControl.UnregisterHandlers();
             AppHost.Current.UnregisterBindings(this.navigationHandler);
         }
@@ -426,13 +427,13 @@ namespace ___codefort {
 
             if (hitTestResult != null)
             {
-                if (Holder2.aon(hitTestResult, Holder2.Instance2A) != null)
+                if (hitTestResult.VisualHit != null)
                 {
                     return;
                 }
             }
             this.IsDisplayingCloseButton = false;
-            DisposeHelper.akz(this.closeTimer, DisposeHelper.DisposeTagFourth);
+            this.closeTimer.Stop();
         }
 
         private static global::System.Windows.Controls.ContentPresenter GetContentPresenterFromButton(global::System.Windows.DependencyObject button)
@@ -457,16 +458,16 @@ namespace ___codefort {
 
         private void OnToggleClick(object sender, ActionEventArgs m)
         {
-            bool? isExpand = Holder36.aru(this.primaryToggle, Holder36.Instance36);
+            bool? isExpand = this.primaryToggle.IsChecked;
 
             if (isExpand.Value)
             {
-                Holder37.arw(this.primaryToggle, false, Holder37.Instance37);
-                Holder37.arw(this.secondaryToggle, true, Holder37.Instance37);
+                this.primaryToggle.IsChecked = false;
+                this.secondaryToggle.IsChecked = true;
             }
             else
             {
-                Holder37.arw(this.secondaryToggle, !Holder36.aru(this.secondaryToggle, Holder36.Instance36), Holder37.Instance37);
+                this.secondaryToggle.IsChecked = !this.secondaryToggle.IsChecked;
             }
         }
 
@@ -478,22 +479,22 @@ namespace ___codefort {
                 return;
             }
 
-            global::System.Windows.Media.Animation.Storyboard storyboard = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("mZLVEZvR^XZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
-            global::System.Windows.FrameworkElement content = Holder69.auw(Holder60.aue(this.expandPanel, Holder60.Instance60), 0, Holder69.Instance69) as System.Windows.FrameworkElement;
+            global::System.Windows.Media.Animation.Storyboard storyboard = rootElement.Resources[StringDecoder.Decode("mZLVEZvR^XZ")] as System.Windows.Media.Animation.Storyboard;
+            global::System.Windows.FrameworkElement content = this.expandPanel.Children[0] as System.Windows.FrameworkElement;
             if (content == null)
             {
                 return;
             }
 
-            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames keyFrameWidth = Holder78.avo(Holder77.avm(storyboard, Holder77.Instance77), 0, Holder78.Instance78) as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
-            DisposeHelper.akz(storyboard, DisposeHelper.DisposeTagSixth);
-            Holder79.avq(keyFrameWidth, content, Holder79.Instance79);
-            Holder56.atr(Holder81.avu(Holder80.avs(keyFrameWidth, Holder80.Instance80), 0, Holder81.Instance81), this.panelBox.ActualWidth, Holder56.Instance56B);
+            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames keyFrameWidth = storyboard.Children[0] as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
+            storyboard.Stop();
+            Storyboard.SetTarget(keyFrameWidth, content);
+            keyFrameWidth.KeyFrames[0].Value = this.panelBox.ActualWidth;
 
-            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames KeyFrameHeight = Holder78.avo(Holder77.avm(storyboard, Holder77.Instance77), 1, Holder78.Instance78) as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
-            Holder79.avq(KeyFrameHeight, content, Holder79.Instance79);
-            Holder56.atr(Holder81.avu(Holder80.avs(KeyFrameHeight, Holder80.Instance80), 0, Holder81.Instance81), this.panelBox.ActualHeight, Holder56.Instance56B);
-            DisposeHelper.akz(storyboard, DisposeHelper.DisposeTagSeventh);
+            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames KeyFrameHeight = storyboard.Children[1] as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
+            Storyboard.SetTarget(KeyFrameHeight, content);
+            KeyFrameHeight.KeyFrames[0].Value = this.panelBox.ActualHeight;
+            storyboard.Begin();
 
             this.IsRunningAnimation = true;
         }
@@ -505,19 +506,19 @@ namespace ___codefort {
 
         public override void HandleNavigationRequest(NavigationArgs navEvent)
         { 
-            if (StringTags.Invoke(navEvent.__n7362506d6a17ac02650c736a(), StringTags.NullStringTag))
+            if (string.IsNullOrWhiteSpace(navEvent.__n7362506d6a17ac02650c736a()))
             {
                 VirtualTourViewer.MainWindow._instance.EndBusy();
                 return;
             }
             System.Collections.Generic.Dictionary<string, string> parameters = new System.Collections.Generic.Dictionary<string, string>();
             string query = navEvent.__n7362506d6a17ac02650c736a();
-            string[] pairs = Holder85.awc(query, new char[] { ';' }, Holder85.Instance85);
+            string[] pairs = query.Split(new char[] { ';' });
             if (pairs.Count() > 0)
             {
                 foreach (string pair in pairs)
                 {
-                    string[] parts = Holder85.awc(pair, new char[] { '=' }, Holder85.Instance85);
+                    string[] parts = pair.Split(new char[] { '=' });
                     if (parts.Count() == 2)
                     {
                         parameters.Add(parts[0], parts[1]);
@@ -527,12 +528,12 @@ namespace ___codefort {
             foreach (System.Collections.Generic.KeyValuePair<string, string> parameter in parameters)
             {
                 string key = parameter.Key;
-                if (key != null && Holder9.apn(key, StringDecoder.Decode("OV\\"), Holder9.Instance9A))
+                if (key != null && string.Equals(key, StringDecoder.Decode("OV\\")))
                 {
                     this.CollectionObject.__n93c72956a3ed073b229fe803(this.CollectionObject.__ne63edea242807469604c6824(StringDecoder.Decode("OV\\KJMZL")));
                     if (this.CollectionObject.GetStartItem() is ItemDataContext)
                     {
-                        (this.CollectionObject.GetStartItem() as ItemDataContext).SetIndex(Holder86.Invoke(parameter.Value, Holder86.Instance86));
+                        (this.CollectionObject.GetStartItem() as ItemDataContext).SetIndex(int.Parse(parameter.Value));
                     }
                 }
             }
@@ -542,8 +543,8 @@ namespace ___codefort {
         #region Overrides
         protected override void OnNavigatedTo(global::System.EventArgs e)
         {
-            TourCollection collectionObject = TourObjects.Tour.Current.GetCollections()[Holder86.Invoke(base.GetNavigationContext().GetQueryString()[StringDecoder.Decode("\\PSSZ\\KVPQP]UZ\\KV[")], Holder86.Instance86)];
-            CategoryInfo categoryLink = base.GetNavigationContext().GetQueryString().ContainsKey("CategoryTitle") ? TourObjects.Tour.Current.__ne03d7c44fa4e0b7da52039be()[Holder87.awg(base.GetNavigationContext().GetQueryString()["CategoryTitle"], Holder87.Instance87)] : TourObjects.Tour.Current.__n52ce5e8326700a9202663ae9()[collectionObject.__nac20f73f452d16a065f5b4e0()];
+            TourCollection collectionObject = TourObjects.Tour.Current.GetCollections()[int.Parse(base.GetNavigationContext().GetQueryString()[StringDecoder.Decode("\\PSSZ\\KVPQP]UZ\\KV[")])];
+            CategoryInfo categoryLink = base.GetNavigationContext().GetQueryString().ContainsKey("CategoryTitle") ? TourObjects.Tour.Current.__ne03d7c44fa4e0b7da52039be()[Uri.UnescapeDataString(base.GetNavigationContext().GetQueryString()["CategoryTitle"])] : TourObjects.Tour.Current.__n52ce5e8326700a9202663ae9()[collectionObject.__nac20f73f452d16a065f5b4e0()];
 
             if (this.CollectionObject != collectionObject)
             {
@@ -563,8 +564,7 @@ namespace ___codefort {
             {
                 this.Panoramas = null; 
             }
-            base.Title = ThemeFileReader.Invoke(
-                this.CollectionObject.Name, string.Empty, TourObjects.Tour.Current.__nb78d05ac5d3b6c7ac4cb5494(), ThemeFileReader.ThemeFileTag);
+            base.Title = string.Concat(this.CollectionObject.Name, string.Empty, TourObjects.Tour.Current.__nb78d05ac5d3b6c7ac4cb5494());
             AppHost.Current.RegisterBindings(this.navigationHandler);
             this.titleControl.RegisterHandlers();
             VirtualTourViewer.MainWindow._instance.EndBusy(); 
@@ -588,7 +588,7 @@ namespace ___codefort {
         private void OnRequestNavigate(object sender, global::System.Windows.Navigation.RequestNavigateEventArgs e)
         {
             VirtualTourViewer.MainWindow.NavigateTo(e.Uri.ToString());
-            SplashScreenHelper.anc(e, true, SplashScreenHelper.SplashTagSecond);
+            e.Handled = true;
         }
         #endregion
 
@@ -618,13 +618,13 @@ namespace ___codefort {
             if (TourObjects.Tour.Current.__n16ed9be8f203eaf5c68a923b() && TourObjects.Tour.Current.FloorPlans.Count == 0)
             {
                 VirtualTourViewer.App.PromptSaveTour(); 
-                SplashScreenHelper.anc(e, true, SplashScreenHelper.SplashTagSecond);
+                e.Handled = true;
             }
         }
 
         private void OnBackgroundMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (this.IsDisplayingItem && ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) == (object)this.expandPanel || (object)this.titleControl == (object)VisualTreeHelpers.FindAncestor<CategoryBrowser>(ValueAccessor.ali(e, ValueAccessor.ValueTagFifth) as global::System.Windows.DependencyObject))
+            if (this.IsDisplayingItem && e.OriginalSource == (object)this.expandPanel || (object)this.titleControl == (object)VisualTreeHelpers.FindAncestor<CategoryBrowser>(e.OriginalSource as global::System.Windows.DependencyObject))
             {
                 this.OnToggleItem(null, null);
             }
@@ -647,7 +647,7 @@ namespace ___codefort {
                 return;
             }
 
-            var button = ((Holder90.awn(sender as System.Windows.FrameworkElement, Holder90.Instance90) as System.Windows.Controls.Button));
+            var button = (sender as System.Windows.FrameworkElement).TemplatedParent as System.Windows.Controls.Button;
             if (button == null)
             {
                 return;
@@ -659,23 +659,17 @@ namespace ___codefort {
                 return;
             }
 
-            var daHighlight = ResourceFinder.Invoke(this.rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQzQKZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            var daHighlight = this.rootElement.Resources[StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQzQKZM")] as System.Windows.Media.Animation.Storyboard;
             if (daHighlight == null)
             {
                 return;
             }
-            Holder91.awr(button, 50, Holder91.Instance91A);
-            Holder59.auc(
-                border,
-                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQwPIZM}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
-                Holder59.Instance59B);
-            Holder59.auc(
-                border,
-                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQwPIZM}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
-                Holder59.Instance59C); 
-            DisposeHelper.akz(daHighlight, DisposeHelper.DisposeTagSixth);
-            Holder79.avq(daHighlight, border, Holder79.Instance79);
-            DisposeHelper.akz(daHighlight, DisposeHelper.DisposeTagSeventh); 
+            Panel.SetZIndex(button, 50);
+            border.Background = rootElement.Resources[StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQwPIZM}^\\TXMPJQ[")] as System.Windows.Media.Brush;
+            border.BorderBrush = rootElement.Resources[StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQwPIZM}PM[ZM")] as System.Windows.Media.Brush; 
+            daHighlight.Stop();
+            Storyboard.SetTarget(daHighlight, border);
+            daHighlight.Begin(); 
         }
 
         private void OnButtonMouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
@@ -693,7 +687,7 @@ namespace ___codefort {
             global::System.Windows.Controls.Button button = sender as System.Windows.Controls.Button;
 
             if (button == null)
-                button = ((Holder90.awn(sender as System.Windows.FrameworkElement, Holder90.Instance90) as System.Windows.Controls.Button));
+                button = (sender as System.Windows.FrameworkElement).TemplatedParent as System.Windows.Controls.Button;
             if (button == null)
             {
                 return;
@@ -705,28 +699,22 @@ namespace ___codefort {
                 return;
             }
 
-            var daUnhighlight = ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQsZ^IZ"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Animation.Storyboard;
+            var daUnhighlight = rootElement.Resources[StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQsZ^IZ")] as System.Windows.Media.Animation.Storyboard;
             if (daUnhighlight == null)
             {
                 return;
             }
-            Holder91.awr((System.Windows.UIElement)button.Parent, 0, Holder91.Instance91A);
+            Panel.SetZIndex((System.Windows.UIElement)button.Parent, 0);
 
-            Holder59.auc(
-                border,
-                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQ}^\\TXMPJQ["), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
-                Holder59.Instance59B);
-            Holder59.auc(
-                border,
-                ResourceFinder.Invoke(rootElement.Resources, StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQ}PM[ZM"), ResourceFinder.resourceFinderKey) as System.Windows.Media.Brush,
-                Holder59.Instance59C);
-            DisposeHelper.akz(daUnhighlight, DisposeHelper.DisposeTagSixth);
-            Holder79.avq(daUnhighlight, border, Holder79.Instance79);
-            DisposeHelper.akz(daUnhighlight, DisposeHelper.DisposeTagSeventh);
+            border.Background = rootElement.Resources[StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQ}^\\TXMPJQ[")] as System.Windows.Media.Brush;
+            border.BorderBrush = rootElement.Resources[StringDecoder.Decode("~QVR^KZ[vKZR}JKKPQ}PM[ZM")] as System.Windows.Media.Brush;
+            daUnhighlight.Stop();
+            Storyboard.SetTarget(daUnhighlight, border);
+            daUnhighlight.Begin();
 
             if (e != null)
             {
-                KeyHolderE.aoi(daUnhighlight, e, KeyHolderE.KeyTagTenth);
+                daUnhighlight.Completed += e;
             }
         }
 
