@@ -48,7 +48,7 @@ namespace ___codefort
         /// <summary>
         /// The first element of type T in the visual tree below and including the given one.
         /// </summary>
-        public static T __nc195e31b6437d892278cb9d9<T>(DependencyObject element) where T : DependencyObject
+        public static T FindDescendant<T>(DependencyObject element) where T : DependencyObject
         {
             if (element is T)
             {
@@ -56,7 +56,7 @@ namespace ___codefort
             }
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
             {
-                T found = __nc195e31b6437d892278cb9d9<T>(VisualTreeHelper.GetChild(element, i));
+                T found = FindDescendant<T>(VisualTreeHelper.GetChild(element, i));
                 if (found != null)
                 {
                     return found;

@@ -26,7 +26,7 @@ namespace VirtualTourViewer
         {
             _instance = this;
             InitializeComponent();
-            Title = Tour.Current.__nb78d05ac5d3b6c7ac4cb5494();
+            Title = Tour.Current.GetName();
             frame.Navigate(new Uri("/pages/searchhostpage.xaml", UriKind.Relative));
         }
 

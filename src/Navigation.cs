@@ -105,7 +105,7 @@ namespace ___codefort
             return queryString;
         }
 
-        public string __n7362506d6a17ac02650c736a()
+        public string GetRequest()
         {
             return request;
         }

@@ -64,12 +64,12 @@ namespace ___codefort
             return target;
         }
 
-        public string __nb4ea5d2e11defb5f2602af48()
+        public string GetFileName()
         {
             return FileName;
         }
 
-        public string __n305d6016d8f79f3fd5118b79()
+        public string GetTitle()
         {
             return Title;
         }

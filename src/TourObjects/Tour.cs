@@ -99,7 +99,7 @@ namespace TourObjects
         /// <summary>
         /// The tour's folder as a URI, the base of the files that the pages show by URI.
         /// </summary>
-        public string __nb4d9571befb88348d6339c86()
+        public string GetContentUri()
         {
             return new System.Uri(contentFolder).AbsoluteUri;
         }
@@ -107,12 +107,12 @@ namespace TourObjects
         /// <summary>
         /// Whether the tour's folder can still be reached.
         /// </summary>
-        public bool __n16ed9be8f203eaf5c68a923b()
+        public bool IsAvailable()
         {
             return Directory.Exists(contentFolder);
         }
 
-        public string __nb78d05ac5d3b6c7ac4cb5494()
+        public string GetName()
         {
             return name;
         }
@@ -137,12 +137,12 @@ namespace TourObjects
             return collection;
         }
 
-        public Dictionary<string, CategoryInfo> __n52ce5e8326700a9202663ae9()
+        public Dictionary<string, CategoryInfo> GetCategories()
         {
             return categoriesById;
         }
 
-        public Dictionary<string, CategoryInfo> __ne03d7c44fa4e0b7da52039be()
+        public Dictionary<string, CategoryInfo> GetCategoriesByTitle()
         {
             return categoriesByTitle;
         }
@@ -212,7 +212,7 @@ namespace ___codefort
 
     public delegate void ArrangeHandler(ObservableCollection<PictureItem> pictures, ItemDataContext sender);
 
-    public delegate void CollectionChangedHandler(ObservableCollection<__n73af93a71c9e9f51cedbd57d> panoramas);
+    public delegate void CollectionChangedHandler(ObservableCollection<Panorama> panoramas);
 
     public enum ToggleState
     {

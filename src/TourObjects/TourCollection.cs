@@ -36,8 +36,8 @@ namespace ___codefort
                 string type = (string)item.Attribute("type");
                 items.Add(type == "photo" ? new PhotoItem(this, item) : type == "video" ? new MarkerItem(this, item) : new ItemDataContext(this, item));
             }
-            startItem = __ne63edea242807469604c6824((string)e.Attribute("start")) ?? items.FirstOrDefault();
-            panoramas = new PanoramaList(e.Elements("panorama").Select(p => new __n73af93a71c9e9f51cedbd57d((string)p.Attribute("title"), GetFolderPath() + (string)p.Attribute("file"))).ToList());
+            startItem = GetItem((string)e.Attribute("start")) ?? items.FirstOrDefault();
+            panoramas = new PanoramaList(e.Elements("panorama").Select(p => new Panorama((string)p.Attribute("title"), GetFolderPath() + (string)p.Attribute("file"))).ToList());
         }
 
         public int Id { get; private set; }
@@ -51,7 +51,7 @@ namespace ___codefort
             get { return OlsImage.Load(ImageFile).Image; }
         }
 
-        public List<CollectionItemContext> __nab44a0b6198cf5d9b98ba842()
+        public List<CollectionItemContext> GetItems()
         {
             return items;
         }
@@ -61,7 +61,7 @@ namespace ___codefort
             return startItem;
         }
 
-        public void __n93c72956a3ed073b229fe803(CollectionItemContext item)
+        public void SetStartItem(CollectionItemContext item)
         {
             startItem = item;
         }
@@ -69,17 +69,17 @@ namespace ___codefort
         /// <summary>
         /// The item of that name, or null.
         /// </summary>
-        public CollectionItemContext __ne63edea242807469604c6824(string name)
+        public CollectionItemContext GetItem(string name)
         {
             return items.FirstOrDefault(item => item.Name == name);
         }
 
-        public string __nac20f73f452d16a065f5b4e0()
+        public string GetCategoryId()
         {
             return categoryId;
         }
 
-        public bool __n4ee5ebf7013938ac0ec40570()
+        public bool HasPanoramas()
         {
             return panoramas.Count > 0;
         }
@@ -139,7 +139,7 @@ namespace ___codefort
         /// <summary>
         /// Whether this is the item that the page shows first.
         /// </summary>
-        public bool __n596c1c84e6258711a90c5377()
+        public bool IsStartItem()
         {
             return ReferenceEquals(collectionObject.GetStartItem(), this);
         }
@@ -239,11 +239,11 @@ namespace ___codefort
     /// </summary>
     public sealed class PanoramaList
     {
-        private readonly List<__n73af93a71c9e9f51cedbd57d> panoramas;
-        private Task<ObservableCollection<__n73af93a71c9e9f51cedbd57d>> loading;
+        private readonly List<Panorama> panoramas;
+        private Task<ObservableCollection<Panorama>> loading;
         private int selectedIndex;
 
-        public PanoramaList(List<__n73af93a71c9e9f51cedbd57d> panoramas)
+        public PanoramaList(List<Panorama> panoramas)
         {
             this.panoramas = panoramas;
         }
@@ -268,18 +268,18 @@ namespace ___codefort
                 loading = Task.Run(() =>
                 {
                     panoramas.ForEach(panorama => panorama.Load());
-                    return new ObservableCollection<__n73af93a71c9e9f51cedbd57d>(panoramas);
+                    return new ObservableCollection<Panorama>(panoramas);
                 });
             }
             loading.ContinueWith(task => handler(task.Result), TaskScheduler.FromCurrentSynchronizationContext());
         }
 
-        public int __n6fd0485771bca304d7247645()
+        public int GetSelectedIndex()
         {
             return selectedIndex;
         }
 
-        public void __n30ab3318301f8ba1f8813132(int index)
+        public void SetSelectedIndex(int index)
         {
             selectedIndex = index;
         }
@@ -288,9 +288,9 @@ namespace ___codefort
     /// <summary>
     /// A panorama of a collection.
     /// </summary>
-    public sealed class __n73af93a71c9e9f51cedbd57d
+    public sealed class Panorama
     {
-        public __n73af93a71c9e9f51cedbd57d(string title, string fileName)
+        public Panorama(string title, string fileName)
         {
             Title = title;
             FileName = fileName;

@@ -14,7 +14,7 @@ namespace ___codefort
         public CategoryBrowser()
         {
             InitializeComponent();
-            categoryList.ItemsSource = Tour.Current.__n52ce5e8326700a9202663ae9().Values;
+            categoryList.ItemsSource = Tour.Current.GetCategories().Values;
         }
 
         /// <summary>

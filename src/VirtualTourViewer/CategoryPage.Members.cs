@@ -58,7 +58,7 @@ namespace ___codefort
         /// Starts the animated expand of the current tab's content into expandPanel, or its collapse back into the tab;
         /// OnExpandAnimationCompleted ends it.
         /// </summary>
-        private void of()
+        private void AnimateCurrentItem()
         {
             ContentPresenter origin = GetContentPresenterFromButton(CurrentButton);
             FrameworkElement content;

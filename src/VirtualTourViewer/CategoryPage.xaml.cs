@@ -31,14 +31,14 @@ namespace ___codefort {
         private void OpenPictureViewer(object sender, ActionEventArgs m)
         {
             this.thumbnailGroups = new System.Collections.Generic.List<System.Collections.ObjectModel.ObservableCollection<PictureItem>>();
-            foreach (var c in this.CollectionObject.__nab44a0b6198cf5d9b98ba842())
+            foreach (var c in this.CollectionObject.GetItems())
             {
                 if (c is ItemDataContext)
                 {
                     var cat = c as ItemDataContext;
                     if ((object)this.CollectionObject.GetStartItem() == (object)cat)
                     {
-                        PictureGalleryControl mapWrapper = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<PictureGalleryControl>(this);
+                        PictureGalleryControl mapWrapper = VisualTreeHelpers.FindDescendant<PictureGalleryControl>(this);
                         this.OnPicturesLoaded(mapWrapper.Pictures, cat);
                     }
                     else
@@ -51,28 +51,28 @@ namespace ___codefort {
 
         private void OnPicturesLoaded(ObservableCollection<PictureItem> b, ItemDataContext d)
         {
-            var all = this.CollectionObject.__nab44a0b6198cf5d9b98ba842(); 
+            var all = this.CollectionObject.GetItems(); 
             int total = all.Count(r => r.GetType() == typeof(ItemDataContext));
             this.thumbnailGroups.Add(b);
             if (total != this.thumbnailGroups.Count) return;
             PictureItem startSelectedItem = null;
-            PictureGalleryControl mapWrapper = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<PictureGalleryControl>(this);
+            PictureGalleryControl mapWrapper = VisualTreeHelpers.FindDescendant<PictureGalleryControl>(this);
             if (mapWrapper != null && mapWrapper.SelectedItem != null)
             {
                 startSelectedItem = mapWrapper.SelectedItem as PictureItem;
             }
             ButtonLayout options = new ButtonLayout();
-            options.__n227eed7a11a2a56c1e7fbc41(7);
+            options.SetDisplaySize(7);
             List<MenuEntry> items = new System.Collections.Generic.List<MenuEntry>();
             foreach (ObservableCollection<PictureItem> itemArr in this.thumbnailGroups)
             {
                 foreach (var item in itemArr)
                 {
                     PictureItem t = item;
-                    new MenuEntry(items, t.__nb4ea5d2e11defb5f2602af48(), string.Empty, t.__n305d6016d8f79f3fd5118b79());
+                    new MenuEntry(items, t.GetFileName(), string.Empty, t.GetTitle());
                     if ((object)item == (object)startSelectedItem)
                     {
-                        options.bDp = items.Count - 1;
+                        options.StartIndex = items.Count - 1;
                     }
                 }
             }
@@ -129,7 +129,7 @@ namespace ___codefort {
             tabHost.Children.Clear(); 
             this.TabPreviews = new global::System.Collections.ObjectModel.ObservableCollection<System.Windows.FrameworkElement>();
             ItemTemplateSelector tabDataTemplate = rootElement.Resources[StringDecoder.Decode("oMZIVZHlZSZ\\KPM")] as ItemTemplateSelector;
-            foreach (CollectionItemContext item in this.CollectionObject.__nab44a0b6198cf5d9b98ba842())
+            foreach (CollectionItemContext item in this.CollectionObject.GetItems())
             {
                 global::System.Windows.DataTemplate dataTemplate = tabDataTemplate.SelectTemplate(item, null);
                 if (dataTemplate != null)
@@ -140,7 +140,7 @@ namespace ___codefort {
                 }
             }
             this.CurrentButton = button.LoadContent() as System.Windows.Controls.Button;
-            for (int i = 0; i < this.CollectionObject.__nab44a0b6198cf5d9b98ba842().Count - 1; i++)
+            for (int i = 0; i < this.CollectionObject.GetItems().Count - 1; i++)
             {
                 this.tabHost.Children.Add(button.LoadContent() as System.Windows.Controls.Button);
             }
@@ -162,7 +162,7 @@ namespace ___codefort {
             int i = 0; 
             foreach (global::System.Windows.FrameworkElement fe in this.TabPreviews)
             {
-                if (!(fe.DataContext as CollectionItemContext).__n596c1c84e6258711a90c5377())
+                if (!(fe.DataContext as CollectionItemContext).IsStartItem())
                 {
                     System.Windows.Controls.Button v1 = this.tabHost.Children[i] as System.Windows.Controls.Button;
                     contentPresenter = this.GetButtonContentPresenter(v1);
@@ -232,18 +232,18 @@ namespace ___codefort {
         }
         #endregion
         #region Properties
-        public global::System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d> Panoramas {
+        public global::System.Collections.ObjectModel.ObservableCollection<Panorama> Panoramas {
             get {
-                return ((global::System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d>)(base.GetValue(PanoramasProperty)));
+                return ((global::System.Collections.ObjectModel.ObservableCollection<Panorama>)(base.GetValue(PanoramasProperty)));
             }
             set {
                 base.SetValue(PanoramasProperty, value);
             }
         }
 
-        public __n73af93a71c9e9f51cedbd57d SelectedPanorama {
+        public Panorama SelectedPanorama {
             get {
-                return ((__n73af93a71c9e9f51cedbd57d)(base.GetValue(SelectedPanoramaProperty)));
+                return ((Panorama)(base.GetValue(SelectedPanoramaProperty)));
             }
             set {
                 base.SetValue(SelectedPanoramaProperty, value);
@@ -259,7 +259,7 @@ namespace ___codefort {
 
         protected void OnSelectedPanoramaChanged(System.Windows.DependencyPropertyChangedEventArgs b)
         {
-            this.CollectionObject.GetPanoramas().__n30ab3318301f8ba1f8813132(this.Panoramas.IndexOf(this.SelectedPanorama));
+            this.CollectionObject.GetPanoramas().SetSelectedIndex(this.Panoramas.IndexOf(this.SelectedPanorama));
         }
         #endregion
         #region Properties
@@ -301,7 +301,7 @@ namespace ___codefort {
                 System.Windows.Controls.Button disabledButton = this.CurrentButton;
                 global::System.Windows.Controls.ContentPresenter origin = GetContentPresenterFromButton(disabledButton);
                 global::System.Windows.FrameworkElement content = this.expandPanel.Children[0] as System.Windows.FrameworkElement;
-                HostControl host = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<HostControl>(content);
+                HostControl host = VisualTreeHelpers.FindDescendant<HostControl>(content);
                 this.expandPanel.Children.Remove(content); 
                 this.expandPanel.Visibility = Visibility.Collapsed; 
                 origin.Content = content;
@@ -319,7 +319,7 @@ namespace ___codefort {
             else
             {
                 global::System.Windows.FrameworkElement content = this.expandPanel.Children[0] as System.Windows.FrameworkElement;
-                HostControl host = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<HostControl>(content);
+                HostControl host = VisualTreeHelpers.FindDescendant<HostControl>(content);
                 host.ComputeFitSize();
                 this.IsDisplayingCloseButton = true;
             }
@@ -377,7 +377,7 @@ namespace ___codefort {
         #region Properties
         public string TourName {
             get {
-                return string.Concat(global::TourObjects.Tour.Current.__nb4d9571befb88348d6339c86(), StringDecoder.Decode("YV\u0010oS^Q}^\\T\u0011UOX"));
+                return string.Concat(global::TourObjects.Tour.Current.GetContentUri(), StringDecoder.Decode("YV\u0010oS^Q}^\\T\u0011UOX"));
             }
         }
         #endregion
@@ -392,7 +392,7 @@ namespace ___codefort {
         #region Properties
         public bool IsTourAvailable {
             get {
-                bool value = global::TourObjects.Tour.Current.__n16ed9be8f203eaf5c68a923b();
+                bool value = global::TourObjects.Tour.Current.IsAvailable();
                 return value;
             }
         }
@@ -400,7 +400,7 @@ namespace ___codefort {
         #region Properties
         public ToggleState FloorPlanState {
             get {
-                if (global::TourObjects.Tour.Current.__n16ed9be8f203eaf5c68a923b() && global::TourObjects.Tour.Current.FloorPlans.Count == 0)
+                if (global::TourObjects.Tour.Current.IsAvailable() && global::TourObjects.Tour.Current.FloorPlans.Count == 0)
                 {
                     return ToggleState.Disabled;
                 }
@@ -438,12 +438,12 @@ namespace ___codefort {
 
         private static global::System.Windows.Controls.ContentPresenter GetContentPresenterFromButton(global::System.Windows.DependencyObject button)
         {
-            var contentPresenter = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<global::System.Windows.Controls.ContentPresenter>(button);
+            var contentPresenter = VisualTreeHelpers.FindDescendant<global::System.Windows.Controls.ContentPresenter>(button);
             if (contentPresenter == null)
             {
                 return null;
             }
-            var border = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<global::System.Windows.Controls.ContentPresenter>(contentPresenter);
+            var border = VisualTreeHelpers.FindDescendant<global::System.Windows.Controls.ContentPresenter>(contentPresenter);
             return border;
         }
 
@@ -453,7 +453,7 @@ namespace ___codefort {
             {
                 return;
             }
-            this.of();
+            this.AnimateCurrentItem();
         }
 
         private void OnToggleClick(object sender, ActionEventArgs m)
@@ -506,13 +506,13 @@ namespace ___codefort {
 
         public override void HandleNavigationRequest(NavigationArgs navEvent)
         { 
-            if (string.IsNullOrWhiteSpace(navEvent.__n7362506d6a17ac02650c736a()))
+            if (string.IsNullOrWhiteSpace(navEvent.GetRequest()))
             {
                 VirtualTourViewer.MainWindow._instance.EndBusy();
                 return;
             }
             System.Collections.Generic.Dictionary<string, string> parameters = new System.Collections.Generic.Dictionary<string, string>();
-            string query = navEvent.__n7362506d6a17ac02650c736a();
+            string query = navEvent.GetRequest();
             string[] pairs = query.Split(new char[] { ';' });
             if (pairs.Count() > 0)
             {
@@ -530,7 +530,7 @@ namespace ___codefort {
                 string key = parameter.Key;
                 if (key != null && string.Equals(key, StringDecoder.Decode("OV\\")))
                 {
-                    this.CollectionObject.__n93c72956a3ed073b229fe803(this.CollectionObject.__ne63edea242807469604c6824(StringDecoder.Decode("OV\\KJMZL")));
+                    this.CollectionObject.SetStartItem(this.CollectionObject.GetItem(StringDecoder.Decode("OV\\KJMZL")));
                     if (this.CollectionObject.GetStartItem() is ItemDataContext)
                     {
                         (this.CollectionObject.GetStartItem() as ItemDataContext).SetIndex(int.Parse(parameter.Value));
@@ -544,7 +544,7 @@ namespace ___codefort {
         protected override void OnNavigatedTo(global::System.EventArgs e)
         {
             TourCollection collectionObject = TourObjects.Tour.Current.GetCollections()[int.Parse(base.GetNavigationContext().GetQueryString()[StringDecoder.Decode("\\PSSZ\\KVPQP]UZ\\KV[")])];
-            CategoryInfo categoryLink = base.GetNavigationContext().GetQueryString().ContainsKey("CategoryTitle") ? TourObjects.Tour.Current.__ne03d7c44fa4e0b7da52039be()[Uri.UnescapeDataString(base.GetNavigationContext().GetQueryString()["CategoryTitle"])] : TourObjects.Tour.Current.__n52ce5e8326700a9202663ae9()[collectionObject.__nac20f73f452d16a065f5b4e0()];
+            CategoryInfo categoryLink = base.GetNavigationContext().GetQueryString().ContainsKey("CategoryTitle") ? TourObjects.Tour.Current.GetCategoriesByTitle()[Uri.UnescapeDataString(base.GetNavigationContext().GetQueryString()["CategoryTitle"])] : TourObjects.Tour.Current.GetCategories()[collectionObject.GetCategoryId()];
 
             if (this.CollectionObject != collectionObject)
             {
@@ -552,11 +552,11 @@ namespace ___codefort {
                 this.CategoryLink = categoryLink;
             }
 
-            if (this.tourState.__n38c5292fc920957718758856() == ToggleState.Active)
+            if (this.tourState.GetState() == ToggleState.Active)
             {
-                this.tourState.__nb3f0db2968142e0965541540(ToggleState.Enabled);
+                this.tourState.SetState(ToggleState.Enabled);
             }
-            if (this.CollectionObject.__n4ee5ebf7013938ac0ec40570())
+            if (this.CollectionObject.HasPanoramas())
             {
                 this.CollectionObject.GetPanoramas().Subscribe(new CollectionChangedHandler(this.SetPanoramas));
             }
@@ -564,7 +564,7 @@ namespace ___codefort {
             {
                 this.Panoramas = null; 
             }
-            base.Title = string.Concat(this.CollectionObject.Name, string.Empty, TourObjects.Tour.Current.__nb78d05ac5d3b6c7ac4cb5494());
+            base.Title = string.Concat(this.CollectionObject.Name, string.Empty, TourObjects.Tour.Current.GetName());
             AppHost.Current.RegisterBindings(this.navigationHandler);
             this.titleControl.RegisterHandlers();
             VirtualTourViewer.MainWindow._instance.EndBusy(); 
@@ -572,10 +572,10 @@ namespace ___codefort {
         }
         #endregion
 
-        public void SetPanoramas(global::System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d> b)
+        public void SetPanoramas(global::System.Collections.ObjectModel.ObservableCollection<Panorama> b)
         {
             this.Panoramas = b;
-            this.SelectedPanorama = this.Panoramas[this.CollectionObject.GetPanoramas().__n6fd0485771bca304d7247645()];
+            this.SelectedPanorama = this.Panoramas[this.CollectionObject.GetPanoramas().GetSelectedIndex()];
         }
 
         #region Navigation
@@ -615,7 +615,7 @@ namespace ___codefort {
 
         private void OnFloorPlanMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (TourObjects.Tour.Current.__n16ed9be8f203eaf5c68a923b() && TourObjects.Tour.Current.FloorPlans.Count == 0)
+            if (TourObjects.Tour.Current.IsAvailable() && TourObjects.Tour.Current.FloorPlans.Count == 0)
             {
                 VirtualTourViewer.App.PromptSaveTour(); 
                 e.Handled = true;
@@ -693,7 +693,7 @@ namespace ___codefort {
                 return;
             }
 
-            var border = VisualTreeHelpers.__nc195e31b6437d892278cb9d9<System.Windows.Controls.Border>(button);
+            var border = VisualTreeHelpers.FindDescendant<System.Windows.Controls.Border>(button);
             if (border == null)
             {
                 return;
@@ -723,8 +723,8 @@ namespace ___codefort {
             BackgroundImageProperty = DependencyProperty.Register(StringDecoder.Decode("}^\\TXMPJQ[vR^XZ"), typeof(System.Windows.Media.Imaging.BitmapSource), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnBackgroundImageChanged)));
             CollectionObjectProperty = DependencyProperty.Register(StringDecoder.Decode("|PSSZ\\KVPQp]UZ\\K"), typeof(TourCollection), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCollectionObjectChanged)));
             CategoryLinkProperty = DependencyProperty.Register(StringDecoder.Decode("|^KZXPMFsVQT"), typeof(CategoryInfo), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnCategoryLinkChanged)));
-            PanoramasProperty = DependencyProperty.Register(StringDecoder.Decode("o^QPM^R^L"), typeof(System.Collections.ObjectModel.ObservableCollection<__n73af93a71c9e9f51cedbd57d>), typeof(CategoryPage), new PropertyMetadata(null));
-            SelectedPanoramaProperty = DependencyProperty.Register(StringDecoder.Decode("lZSZ\\KZ[o^QPM^R^"), typeof(__n73af93a71c9e9f51cedbd57d), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnSelectedPanoramaChanged)));
+            PanoramasProperty = DependencyProperty.Register(StringDecoder.Decode("o^QPM^R^L"), typeof(System.Collections.ObjectModel.ObservableCollection<Panorama>), typeof(CategoryPage), new PropertyMetadata(null));
+            SelectedPanoramaProperty = DependencyProperty.Register(StringDecoder.Decode("lZSZ\\KZ[o^QPM^R^"), typeof(Panorama), typeof(CategoryPage), new PropertyMetadata(null, new PropertyChangedCallback(OnSelectedPanoramaChanged)));
             CurrentButtonProperty = DependencyProperty.Register(StringDecoder.Decode("|JMMZQK}JKKPQ"), typeof(System.Windows.Controls.Button), typeof(CategoryPage), new PropertyMetadata(null));
             IsDisplayingItemProperty = DependencyProperty.Register(StringDecoder.Decode("vL{VLOS^FVQXvKZR"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingItemChanged)));
             IsDisplayingCloseButtonProperty = DependencyProperty.Register(StringDecoder.Decode("vL{VLOS^FVQX|SPLZ}JKKPQ"), typeof(bool), typeof(CategoryPage), new PropertyMetadata(false, new PropertyChangedCallback(OnIsDisplayingCloseButtonChanged)));

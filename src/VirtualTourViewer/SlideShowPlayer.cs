@@ -64,7 +64,7 @@ namespace ___codefort
         {
             settings = (ViewerSettingsContext)e.NewValue;
             settings.Settings.PropertyChanged += delegate { UpdatePictureSize(); };
-            Show(settings.Settings.bDp);
+            Show(settings.Settings.StartIndex);
             IsPlaying = true;
         }
 
@@ -95,7 +95,7 @@ namespace ___codefort
     /// </summary>
     public sealed class ButtonLayout : INotifyPropertyChanged
     {
-        public int bDp;
+        public int StartIndex;
         private int displaySize;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -116,7 +116,7 @@ namespace ___codefort
             }
         }
 
-        public void __n227eed7a11a2a56c1e7fbc41(int size)
+        public void SetDisplaySize(int size)
         {
             DisplaySize = size;
         }

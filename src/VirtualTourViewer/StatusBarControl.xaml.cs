@@ -23,12 +23,12 @@ namespace ___codefort
             set { SetValue(StateProperty, value); }
         }
 
-        public ToggleState __n38c5292fc920957718758856()
+        public ToggleState GetState()
         {
             return State;
         }
 
-        public void __nb3f0db2968142e0965541540(ToggleState state)
+        public void SetState(ToggleState state)
         {
             State = state;
         }

@@ -22,8 +22,8 @@ namespace VirtualTourViewer.Tests
             PictureLoader loader = new PictureLoader();
             Tour.LoadXml("hall.vtimg.picsz", (e, sender) => loader.Load(hall, e));
 
-            Assert.Equal(new[] { "The hall", "The stairs", "To the cloakroom" }, loader.Pictures.Select(p => p.__n305d6016d8f79f3fd5118b79()));
-            Assert.Equal(Path.GetFullPath(Path.Combine("tour", "images", "stairs.jpg")), loader.Pictures[1].__nb4ea5d2e11defb5f2602af48());
+            Assert.Equal(new[] { "The hall", "The stairs", "To the cloakroom" }, loader.Pictures.Select(p => p.GetTitle()));
+            Assert.Equal(Path.GetFullPath(Path.Combine("tour", "images", "stairs.jpg")), loader.Pictures[1].GetFileName());
             Assert.Equal(new[] { 1, 1, 2 }, loader.Pictures.Select(p => p.GetTarget().Id));
             Assert.All(loader.Pictures, p => Assert.Equal(1, p.GetObjectId()));
         }
@@ -56,7 +56,7 @@ namespace VirtualTourViewer.Tests
         [Fact]
         public void TheSlidesShowEachCollectionOfTheTour()
         {
-            ItemDataContext slides = (ItemDataContext)Tour.Current.GetCollection(3).__ne63edea242807469604c6824("slides");
+            ItemDataContext slides = (ItemDataContext)Tour.Current.GetCollection(3).GetItem("slides");
             slides.LoadPictures(null, (pictures, sender) =>
             {
                 Assert.Equal(new[] { "Entrance hall", "Cloakroom", "Veranda" }, pictures.Select(p => p.Title));
