@@ -12,11 +12,9 @@ using System.Windows;
 using System.Windows.Markup;
 using ___codefort;
 using OlsClassLib.OlsClassLibCore;
-using IDocumentReader = Lucene.Net.Analysis.Analyzer;
-using QuerySnippetSource = Lucene.Net.Search.Highlight.QueryScorer;
-using SearchQuery = Lucene.Net.Search.Query;
-using SnippetBuilder = Lucene.Net.Search.Highlight.Highlighter;
-using TextTokenStream = Lucene.Net.Analysis.TokenStream;
+using Lucene.Net.Analysis;
+using Lucene.Net.Search;
+using Lucene.Net.Search.Highlight;
 
 namespace ___codefort
 {
@@ -99,9 +97,9 @@ LocalizedNameItemOne collectionResults = new LocalizedNameItemOne();
 LocalizedNameItemTwo imageResults = new LocalizedNameItemTwo();
  LocalizedNameItemThree glossaryResults = new LocalizedNameItemThree();
  ISearchEngine searchEngine = new SearchEngine( string.Concat(TourObjects.Tour.Current.GetContentFolder(), StringDecoder.Decode( "YKLc"), TourObjects.Tour.Current.GetLanguage().Culture, StringDecoder.Decode( "c")));
- IDocumentReader documentReader = new DocumentReader();
+ Analyzer documentReader = new DocumentReader();
  QueryBuilder queryBuilder = new QueryBuilder( StringDecoder.Decode( "\\PQKZQK"), documentReader);
- SearchQuery query = queryBuilder.Parse(searchText);
+ Query query = queryBuilder.Parse(searchText);
  SearchResults results = searchEngine.Search( query);
 if  ( ( results.Count() == 0)) {
 NoResultsPanel.Visibility = System.Windows.Visibility.Visible;
@@ -110,10 +108,10 @@ return;
 }
 NoResultsPanel.Visibility = System.Windows.Visibility.Collapsed;
  ResultsPanel.Visibility = System.Windows.Visibility.Visible;
-SnippetBuilder snippetBuilder = new SnippetBuilder(new QuerySnippetSource(  query));
+Highlighter snippetBuilder = new Highlighter(new QueryScorer(  query));
 for ( int i = 0; ( i) < results.Count(); i++) {
  string content = results.GetDocument( i).Get( StringDecoder.Decode( "\\PQKZQK"));
- TextTokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), (System.IO.TextReader)new StringReader(content));
+ TokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), (System.IO.TextReader)new StringReader(content));
  string snippet = snippetBuilder.GetBestFragments( tokens, content, 3, StringDecoder.Decode( ""));
 if  ( ( !string.IsNullOrWhiteSpace(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV["))))) {
  ___codefort.GlossaryEntry glossaryEntry = TourObjects.Tour.Current.GetGlossaryEntries()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")))];

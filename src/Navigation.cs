@@ -1,8 +1,3 @@
-global using ActionBinding = System.Windows.Input.CommandBinding;
-global using ActionBindingList = System.Windows.Input.CommandBindingCollection;
-global using ActionEventArgs = System.Windows.Input.ExecutedRoutedEventArgs;
-global using ActionHandler = System.Windows.Input.ExecutedRoutedEventHandler;
-
 namespace ___codefort
 {
     using System;
@@ -10,6 +5,7 @@ namespace ___codefort
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Documents;
+    using System.Windows.Input;
     using System.Windows.Navigation;
     using VirtualTourViewer;
 
@@ -118,14 +114,14 @@ namespace ___codefort
     {
         public static readonly AppHost Current = new AppHost();
 
-        public void RegisterBindings(ActionBindingList bindings)
+        public void RegisterBindings(CommandBindingCollection bindings)
         {
             MainWindow._instance.CommandBindings.AddRange(bindings);
         }
 
-        public void UnregisterBindings(ActionBindingList bindings)
+        public void UnregisterBindings(CommandBindingCollection bindings)
         {
-            foreach (ActionBinding binding in bindings)
+            foreach (CommandBinding binding in bindings)
             {
                 MainWindow._instance.CommandBindings.Remove(binding);
             }

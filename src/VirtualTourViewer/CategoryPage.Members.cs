@@ -29,7 +29,7 @@ namespace ___codefort
         public static readonly DependencyProperty TabPreviewsProperty;
         public static readonly DependencyProperty IsRunningAnimationProperty;
 
-        private readonly ActionBindingList navigationHandler;
+        private readonly CommandBindingCollection navigationHandler;
         private readonly DispatcherTimer closeTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2d) };
         private List<ObservableCollection<PictureItem>> thumbnailGroups;
         private Point lastMousePosition;
@@ -38,11 +38,11 @@ namespace ___codefort
         public CategoryPage()
         {
             InitializeComponent();
-            navigationHandler = new ActionBindingList
+            navigationHandler = new CommandBindingCollection
             {
-                new ActionBinding(MainWindow.DuplicateCommand, OpenPictureViewer),
-                new ActionBinding(ToggleItemCommand, OnToggleItem),
-                new ActionBinding(ToggleCommand, OnToggleClick)
+                new CommandBinding(MainWindow.DuplicateCommand, OpenPictureViewer),
+                new CommandBinding(ToggleItemCommand, OnToggleItem),
+                new CommandBinding(ToggleCommand, OnToggleClick)
             };
             closeTimer.Tick += OnCloseTimerTick;
         }

@@ -28,7 +28,7 @@ namespace ___codefort {
         
         #region Private Methods
 
-        private void OpenPictureViewer(object sender, ActionEventArgs m)
+        private void OpenPictureViewer(object sender, ExecutedRoutedEventArgs m)
         {
             this.thumbnailGroups = new System.Collections.Generic.List<System.Collections.ObjectModel.ObservableCollection<PictureItem>>();
             foreach (var c in this.CollectionObject.GetItems())
@@ -447,7 +447,7 @@ namespace ___codefort {
             return border;
         }
 
-        private void OnToggleItem(object sender, ActionEventArgs m)
+        private void OnToggleItem(object sender, ExecutedRoutedEventArgs m)
         {
             if (this.IsRunningAnimation)
             {
@@ -456,7 +456,7 @@ namespace ___codefort {
             this.AnimateCurrentItem();
         }
 
-        private void OnToggleClick(object sender, ActionEventArgs m)
+        private void OnToggleClick(object sender, ExecutedRoutedEventArgs m)
         {
             bool? isExpand = this.primaryToggle.IsChecked;
 

@@ -3,6 +3,7 @@ namespace ___codefort
     using System;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Input;
     using OlsClassLib.OlsClassLibCore;
     using VirtualTourViewer;
 
@@ -25,12 +26,12 @@ namespace ___codefort
         {
             InitializeComponent();
 
-            ActionBindings = new ActionBindingList
+            ActionBindings = new CommandBindingCollection
             {
-                new ActionBinding(MainWindow.ZoomInCommand, OnZoomIn),
-                new ActionBinding(MainWindow.ZoomOutCommand, OnZoomOut),
-                new ActionBinding(MainWindow.BestFitCommand, OnBestFit),
-                new ActionBinding(MainWindow.ActualSizeCommand, OnActualSize)
+                new CommandBinding(MainWindow.ZoomInCommand, OnZoomIn),
+                new CommandBinding(MainWindow.ZoomOutCommand, OnZoomOut),
+                new CommandBinding(MainWindow.BestFitCommand, OnBestFit),
+                new CommandBinding(MainWindow.ActualSizeCommand, OnActualSize)
             };
         }
 
@@ -122,22 +123,22 @@ namespace ___codefort
             base.ReleaseResources();
         }
 
-        private void OnActualSize(object sender, ActionEventArgs e)
+        private void OnActualSize(object sender, ExecutedRoutedEventArgs e)
         {
             pictureControl.ShowActualSize();
         }
 
-        private void OnBestFit(object sender, ActionEventArgs e)
+        private void OnBestFit(object sender, ExecutedRoutedEventArgs e)
         {
             pictureControl.FitToWindow();
         }
 
-        private void OnZoomOut(object sender, ActionEventArgs e)
+        private void OnZoomOut(object sender, ExecutedRoutedEventArgs e)
         {
             pictureControl.ZoomOut();
         }
 
-        private void OnZoomIn(object sender, ActionEventArgs e)
+        private void OnZoomIn(object sender, ExecutedRoutedEventArgs e)
         {
             pictureControl.ZoomIn();
         }

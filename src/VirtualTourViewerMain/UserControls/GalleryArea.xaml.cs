@@ -16,7 +16,7 @@ namespace ___codefort
     public sealed partial class PictureGalleryControl : UserControl
     {
         private PictureLoader model;
-        private ActionBindingList commandBindings;
+        private CommandBindingCollection commandBindings;
 
         public static readonly DependencyProperty PictureListProperty =
             DependencyProperty.Register("PictureList", typeof(ItemDataContext), typeof(PictureGalleryControl),
@@ -151,7 +151,7 @@ namespace ___codefort
         /// <summary>
         /// method to move to the next picture
         /// </summary>
-        private void Browse_Next(object sender, ActionEventArgs e)
+        private void Browse_Next(object sender, ExecutedRoutedEventArgs e)
         {
             ItemDataContext resolver = this.DataContext as ItemDataContext;
             int index = resolver.GetIndex();
@@ -165,7 +165,7 @@ namespace ___codefort
         /// <summary>
         /// method to move to the previous picture
         /// </summary>
-        private void Browse_Last(object sender, ActionEventArgs e)
+        private void Browse_Last(object sender, ExecutedRoutedEventArgs e)
         {
             ItemDataContext resolver = this.DataContext as ItemDataContext;
             int index = resolver.GetIndex();
@@ -209,9 +209,9 @@ namespace ___codefort
         {
             InitializeComponent();
 
-            ActionBindingList binding = new ActionBindingList();
-            binding.Add(new ActionBinding(MainWindow.ExtendPreviousCommand, new ActionHandler(Browse_Last)));
-            binding.Add(new ActionBinding(MainWindow.ExtendNextCommand, new ActionHandler(Browse_Next)));
+            CommandBindingCollection binding = new CommandBindingCollection();
+            binding.Add(new CommandBinding(MainWindow.ExtendPreviousCommand, new ExecutedRoutedEventHandler(Browse_Last)));
+            binding.Add(new CommandBinding(MainWindow.ExtendNextCommand, new ExecutedRoutedEventHandler(Browse_Next)));
             commandBindings = binding;
             pictureListBox.CommandBindings.AddRange(binding);
             CommandBindings.AddRange(binding);

@@ -13,14 +13,14 @@ namespace ___codefort
     {
         protected HostControl()
         {
-            ActionBindings = new ActionBindingList();
+            ActionBindings = new CommandBindingCollection();
             Unloaded += delegate { ReleaseResources(); };
         }
 
         /// <summary>
         /// Gets or sets the commands that the control handles while it is expanded.
         /// </summary>
-        public ActionBindingList ActionBindings { get; protected set; }
+        public CommandBindingCollection ActionBindings { get; protected set; }
 
         /// <summary>
         /// Gets the element that shows the content.
