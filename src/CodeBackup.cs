@@ -93,9 +93,9 @@ if  ( ( string.IsNullOrWhiteSpace(searchText))) {
 return;
 }
 base.Title = string.Concat(SearchedForString, StringDecoder.Decode( ""), VirtualTourViewer.App.Instance.Resources[StringDecoder.Decode( "lKMVQXlZ^M\\W")]);
-LocalizedNameItemOne collectionResults = new LocalizedNameItemOne();
-LocalizedNameItemTwo imageResults = new LocalizedNameItemTwo();
- LocalizedNameItemThree glossaryResults = new LocalizedNameItemThree();
+CollectionResultGroup collectionResults = new CollectionResultGroup();
+ImageResultGroup imageResults = new ImageResultGroup();
+ GlossaryResultGroup glossaryResults = new GlossaryResultGroup();
  ISearchEngine searchEngine = new SearchEngine( string.Concat(TourObjects.Tour.Current.GetContentFolder(), StringDecoder.Decode( "YKLc"), TourObjects.Tour.Current.GetLanguage().Culture, StringDecoder.Decode( "c")));
  Analyzer documentReader = new DocumentReader();
  QueryBuilder queryBuilder = new QueryBuilder( StringDecoder.Decode( "\\PQKZQK"), documentReader);

@@ -15,7 +15,7 @@ namespace ___codefort
         {
             get
             {
-                return from collection in Tour.Current.GetGlossaryEntries() orderby collection.GetTitle() ascending select collection;
+                return from entry in Tour.Current.GetGlossaryEntries() orderby entry.GetTitle() ascending select entry;
             }
         }
 

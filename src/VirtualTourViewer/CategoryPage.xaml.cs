@@ -28,45 +28,45 @@ namespace ___codefort {
         
         #region Private Methods
 
-        private void OpenPictureViewer(object sender, ExecutedRoutedEventArgs m)
+        private void OpenPictureViewer(object sender, ExecutedRoutedEventArgs e)
         {
             this.thumbnailGroups = new System.Collections.Generic.List<System.Collections.ObjectModel.ObservableCollection<PictureItem>>();
             foreach (var c in this.CollectionObject.GetItems())
             {
                 if (c is ItemDataContext)
                 {
-                    var cat = c as ItemDataContext;
-                    if ((object)this.CollectionObject.GetStartItem() == (object)cat)
+                    var gallery = c as ItemDataContext;
+                    if ((object)this.CollectionObject.GetStartItem() == (object)gallery)
                     {
-                        PictureGalleryControl mapWrapper = VisualTreeHelpers.FindDescendant<PictureGalleryControl>(this);
-                        this.OnPicturesLoaded(mapWrapper.Pictures, cat);
+                        PictureGalleryControl galleryControl = VisualTreeHelpers.FindDescendant<PictureGalleryControl>(this);
+                        this.OnPicturesLoaded(galleryControl.Pictures, gallery);
                     }
                     else
                     {
-                        cat.LoadPictures((PictureLoader)null, new ArrangeHandler(this.OnPicturesLoaded));
+                        gallery.LoadPictures((PictureLoader)null, new ArrangeHandler(this.OnPicturesLoaded));
                     }
                 }
             }
         }
 
-        private void OnPicturesLoaded(ObservableCollection<PictureItem> b, ItemDataContext d)
+        private void OnPicturesLoaded(ObservableCollection<PictureItem> pictures, ItemDataContext sender)
         {
             var all = this.CollectionObject.GetItems(); 
             int total = all.Count(r => r.GetType() == typeof(ItemDataContext));
-            this.thumbnailGroups.Add(b);
+            this.thumbnailGroups.Add(pictures);
             if (total != this.thumbnailGroups.Count) return;
             PictureItem startSelectedItem = null;
-            PictureGalleryControl mapWrapper = VisualTreeHelpers.FindDescendant<PictureGalleryControl>(this);
-            if (mapWrapper != null && mapWrapper.SelectedItem != null)
+            PictureGalleryControl galleryControl = VisualTreeHelpers.FindDescendant<PictureGalleryControl>(this);
+            if (galleryControl != null && galleryControl.SelectedItem != null)
             {
-                startSelectedItem = mapWrapper.SelectedItem as PictureItem;
+                startSelectedItem = galleryControl.SelectedItem as PictureItem;
             }
             ButtonLayout options = new ButtonLayout();
             options.SetDisplaySize(7);
             List<MenuEntry> items = new System.Collections.Generic.List<MenuEntry>();
-            foreach (ObservableCollection<PictureItem> itemArr in this.thumbnailGroups)
+            foreach (ObservableCollection<PictureItem> group in this.thumbnailGroups)
             {
-                foreach (var item in itemArr)
+                foreach (var item in group)
                 {
                     PictureItem t = item;
                     new MenuEntry(items, t.GetFileName(), string.Empty, t.GetTitle());
@@ -93,12 +93,12 @@ namespace ___codefort {
         #endregion
         #region Private Methods
 
-        private static void OnBackgroundImageChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        private static void OnBackgroundImageChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            ((CategoryPage)(b)).OnBackgroundImageChanged(d);
+            ((CategoryPage)(d)).OnBackgroundImageChanged(e);
         }
 
-        protected void OnBackgroundImageChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        protected void OnBackgroundImageChanged(System.Windows.DependencyPropertyChangedEventArgs e)
         {
         }
         #endregion
@@ -164,8 +164,8 @@ namespace ___codefort {
             {
                 if (!(fe.DataContext as CollectionItemContext).IsStartItem())
                 {
-                    System.Windows.Controls.Button v1 = this.tabHost.Children[i] as System.Windows.Controls.Button;
-                    contentPresenter = this.GetButtonContentPresenter(v1);
+                    System.Windows.Controls.Button tabButton = this.tabHost.Children[i] as System.Windows.Controls.Button;
+                    contentPresenter = this.GetButtonContentPresenter(tabButton);
                     contentPresenter.Content = fe;
                     i++;
                 }
@@ -177,22 +177,21 @@ namespace ___codefort {
             }
         }
 
-        private global::System.Windows.Controls.ContentPresenter GetButtonContentPresenter(System.Windows.FrameworkElement b)
+        private global::System.Windows.Controls.ContentPresenter GetButtonContentPresenter(System.Windows.FrameworkElement element)
         {
-            System.Windows.Controls.Button d = null;
-            if (b is System.Windows.Shapes.Rectangle) {
-                d = VisualTreeHelpers.FindAncestor<global::System.Windows.Controls.Button>(b);
+            System.Windows.Controls.Button button = null;
+            if (element is System.Windows.Shapes.Rectangle) {
+                button = VisualTreeHelpers.FindAncestor<global::System.Windows.Controls.Button>(element);
             }
-            else if (b is System.Windows.Controls.Button) {
-                d = (b as System.Windows.Controls.Button);
+            else if (element is System.Windows.Controls.Button) {
+                button = (element as System.Windows.Controls.Button);
             }
-            if (d == null) {
+            if (button == null) {
                 throw new InvalidOperationException(StringDecoder.Decode("QP\u001F]JKKPQ"));
             }
-            d.ApplyTemplate();
-            global::System.Windows.Controls.Border v1 = System.Windows.Media.VisualTreeHelper.GetChild(d, 0) as System.Windows.Controls.Border;
-            global::System.Windows.Controls.ContentPresenter v2 = (v1.Child as System.Windows.Controls.Grid).Children[0] as System.Windows.Controls.ContentPresenter;
-            return v2;
+            button.ApplyTemplate();
+            global::System.Windows.Controls.Border border = System.Windows.Media.VisualTreeHelper.GetChild(button, 0) as System.Windows.Controls.Border;
+            return (border.Child as System.Windows.Controls.Grid).Children[0] as System.Windows.Controls.ContentPresenter;
         }
 
         private void UpdateButtonSizes()
@@ -252,12 +251,12 @@ namespace ___codefort {
         #endregion
         #region Private Methods
 
-        private static void OnSelectedPanoramaChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        private static void OnSelectedPanoramaChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            ((CategoryPage)(b)).OnSelectedPanoramaChanged(d);
+            ((CategoryPage)(d)).OnSelectedPanoramaChanged(e);
         }
 
-        protected void OnSelectedPanoramaChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        protected void OnSelectedPanoramaChanged(System.Windows.DependencyPropertyChangedEventArgs e)
         {
             this.CollectionObject.GetPanoramas().SetSelectedIndex(this.Panoramas.IndexOf(this.SelectedPanorama));
         }
@@ -283,12 +282,12 @@ namespace ___codefort {
         #endregion
         #region Private Methods
 
-        private static void OnIsDisplayingItemChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        private static void OnIsDisplayingItemChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            ((CategoryPage)(b)).OnIsDisplayingItemChanged(d);
+            ((CategoryPage)(d)).OnIsDisplayingItemChanged(e);
         }
 
-        protected void OnIsDisplayingItemChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        protected void OnIsDisplayingItemChanged(System.Windows.DependencyPropertyChangedEventArgs e)
         {
         }
 
@@ -337,12 +336,12 @@ namespace ___codefort {
         #endregion
         #region Private Methods
 
-        private static void OnIsDisplayingCloseButtonChanged(System.Windows.DependencyObject b, System.Windows.DependencyPropertyChangedEventArgs d)
+        private static void OnIsDisplayingCloseButtonChanged(System.Windows.DependencyObject d, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            ((CategoryPage)(b)).OnIsDisplayingCloseButtonChanged(d);
+            ((CategoryPage)(d)).OnIsDisplayingCloseButtonChanged(e);
         }
 
-        protected void OnIsDisplayingCloseButtonChanged(System.Windows.DependencyPropertyChangedEventArgs b)
+        protected void OnIsDisplayingCloseButtonChanged(System.Windows.DependencyPropertyChangedEventArgs e)
         {
             if (this.IsDisplayingCloseButton)
             {
@@ -375,7 +374,7 @@ namespace ___codefort {
         }
         #endregion
         #region Properties
-        public string TourName {
+        public string FloorPlanBackground {
             get {
                 return string.Concat(global::TourObjects.Tour.Current.GetContentUri(), StringDecoder.Decode("YV\u0010oS^Q}^\\T\u0011UOX"));
             }
@@ -447,7 +446,7 @@ namespace ___codefort {
             return border;
         }
 
-        private void OnToggleItem(object sender, ExecutedRoutedEventArgs m)
+        private void OnToggleItem(object sender, ExecutedRoutedEventArgs e)
         {
             if (this.IsRunningAnimation)
             {
@@ -456,7 +455,7 @@ namespace ___codefort {
             this.AnimateCurrentItem();
         }
 
-        private void OnToggleClick(object sender, ExecutedRoutedEventArgs m)
+        private void OnToggleClick(object sender, ExecutedRoutedEventArgs e)
         {
             bool? isExpand = this.primaryToggle.IsChecked;
 
@@ -491,9 +490,9 @@ namespace ___codefort {
             Storyboard.SetTarget(keyFrameWidth, content);
             keyFrameWidth.KeyFrames[0].Value = this.panelBox.ActualWidth;
 
-            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames KeyFrameHeight = storyboard.Children[1] as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
-            Storyboard.SetTarget(KeyFrameHeight, content);
-            KeyFrameHeight.KeyFrames[0].Value = this.panelBox.ActualHeight;
+            global::System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames keyFrameHeight = storyboard.Children[1] as System.Windows.Media.Animation.DoubleAnimationUsingKeyFrames;
+            Storyboard.SetTarget(keyFrameHeight, content);
+            keyFrameHeight.KeyFrames[0].Value = this.panelBox.ActualHeight;
             storyboard.Begin();
 
             this.IsRunningAnimation = true;
@@ -572,9 +571,9 @@ namespace ___codefort {
         }
         #endregion
 
-        public void SetPanoramas(global::System.Collections.ObjectModel.ObservableCollection<Panorama> b)
+        public void SetPanoramas(global::System.Collections.ObjectModel.ObservableCollection<Panorama> panoramas)
         {
-            this.Panoramas = b;
+            this.Panoramas = panoramas;
             this.SelectedPanorama = this.Panoramas[this.CollectionObject.GetPanoramas().GetSelectedIndex()];
         }
 

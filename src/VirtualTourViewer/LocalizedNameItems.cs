@@ -2,7 +2,7 @@ namespace ___codefort
 {
     using VirtualTourViewer;
 
-    public sealed class LocalizedNameItemOne : ResultGroup
+    public sealed class CollectionResultGroup : ResultGroup
     {
         public string Name
         {
@@ -10,7 +10,7 @@ namespace ___codefort
         }
     }
 
-    public sealed class LocalizedNameItemTwo : ResultGroup
+    public sealed class ImageResultGroup : ResultGroup
     {
         public string Name
         {
@@ -18,7 +18,7 @@ namespace ___codefort
         }
     }
 
-    public sealed class LocalizedNameItemThree : ResultGroup
+    public sealed class GlossaryResultGroup : ResultGroup
     {
         public string Name
         {

@@ -42,15 +42,15 @@ namespace ___codefort
             LoadPictures();
         }
 
-        private void SetPictures(PictureLoader e)
+        private void SetPictures(PictureLoader loader)
         {
-            this.model = e;
+            this.model = loader;
             PictureList.LoadPictures(model, new ArrangeHandler(DoSetPictures));
         }
 
-        private void DoSetPictures(ObservableCollection<PictureItem> d, ItemDataContext sender)
+        private void DoSetPictures(ObservableCollection<PictureItem> pictures, ItemDataContext sender)
         {
-            Pictures = d;
+            Pictures = pictures;
             MainWindow._instance.EndBusy();
         }
 
@@ -60,10 +60,10 @@ namespace ___codefort
         /// <param name="e"></param>
         private void ProcessXml(XElement e, object sender)
         {
-            var resolver = new PictureLoader();
-            resolver.Load(Tour.Current.GetCollectionObject(), e);
+            var loader = new PictureLoader();
+            loader.Load(Tour.Current.GetCollectionObject(), e);
 
-            this.SetPictures(resolver);
+            this.SetPictures(loader);
         }
 
         /// <summary>
@@ -153,13 +153,13 @@ namespace ___codefort
         /// </summary>
         private void Browse_Next(object sender, ExecutedRoutedEventArgs e)
         {
-            ItemDataContext resolver = this.DataContext as ItemDataContext;
-            int index = resolver.GetIndex();
+            ItemDataContext item = this.DataContext as ItemDataContext;
+            int index = item.GetIndex();
             if (index + 1 >= Pictures.Count)
                 return;
 
             index++;
-            resolver.SetIndex(index);
+            item.SetIndex(index);
         }
 
         /// <summary>
@@ -167,13 +167,13 @@ namespace ___codefort
         /// </summary>
         private void Browse_Last(object sender, ExecutedRoutedEventArgs e)
         {
-            ItemDataContext resolver = this.DataContext as ItemDataContext;
-            int index = resolver.GetIndex();
+            ItemDataContext item = this.DataContext as ItemDataContext;
+            int index = item.GetIndex();
             if (index <= 0)
                 return;
 
             index--;
-            resolver.SetIndex(index);
+            item.SetIndex(index);
         }
 
         public event RoutedEventHandler PictureIndexChanged
@@ -253,11 +253,11 @@ namespace ___codefort
             if (pictureListBox.SelectedItem == null)
                 return;
 
-            ItemDataContext resolver = this.DataContext as ItemDataContext;
-            resolver.SetCurrentObject((pictureListBox.SelectedItem as PictureItem).GetObjectId());
-            if (resolver.IsSlideApp())
+            ItemDataContext item = this.DataContext as ItemDataContext;
+            item.SetCurrentObject((pictureListBox.SelectedItem as PictureItem).GetObjectId());
+            if (item.IsSlideApp())
             {
-                ((CollectionItemContext)resolver).SetCollection(((pictureListBox.SelectedItem as PictureItem).GetTarget() as TourCollection).GetRoot());
+                ((CollectionItemContext)item).SetCollection(((pictureListBox.SelectedItem as PictureItem).GetTarget() as TourCollection).GetRoot());
             }
         }
 
@@ -266,7 +266,7 @@ namespace ___codefort
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void PictureItem_MouseUp(object sender, MouseButtonEventArgs e)
+        private void PictureItem_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             if (pictureListBox.SelectedItem == (sender as FrameworkElement).DataContext)
                 MainWindow.DuplicateCommand.Execute(null);
