@@ -27,15 +27,13 @@ return OlsClassLib.OlsClassLibCore.OlsImage.Load(string.Concat(TourObjects.Tour.
 }
 public override string Link {
 get {
-return string.Concat(CollectionObject.GetLinkTarget(), StringDecoder.Decode( "\0OV\\\u0002"), (object)( _imageIndex));
+return string.Concat(CollectionObject.GetLinkTarget(), StringDecoder.Decode( "\0OV\\\u0002"), _imageIndex);
 }
 }
 public ImageResultEntry( ___codefort.TourCollection collectionObject,  string fileId,  string imageIndex,  string text)
 : base(collectionObject,  text)
 {
-int b = 0;
-int.TryParse(imageIndex, out b);
-this._imageIndex = b;
+int.TryParse(imageIndex, out this._imageIndex);
 _fileId =  fileId;
 }
 }
@@ -72,7 +70,7 @@ public ResultGroup SelectedTab {
 get   {
 return (ResultGroup) ( base.GetValue( SelectedTabProperty));}
 set   {
-base.SetValue( SelectedTabProperty, (object) value);}
+base.SetValue( SelectedTabProperty, value);}
 }
 public ObservableCollection<ResultGroup> Tabs {
 get   {
@@ -111,20 +109,20 @@ NoResultsPanel.Visibility = System.Windows.Visibility.Collapsed;
 Highlighter snippetBuilder = new Highlighter(new QueryScorer(  query));
 for ( int i = 0; ( i) < results.Count(); i++) {
  string content = results.GetDocument( i).Get( StringDecoder.Decode( "\\PQKZQK"));
- TokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), (System.IO.TextReader)new StringReader(content));
+ TokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), new StringReader(content));
  string snippet = snippetBuilder.GetBestFragments( tokens, content, 3, StringDecoder.Decode( ""));
 if  ( ( !string.IsNullOrWhiteSpace(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV["))))) {
  ___codefort.GlossaryEntry glossaryEntry = TourObjects.Tour.Current.GetGlossaryEntries()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")))];
- glossaryResults.Items.Add(( FormattedTextBuilder)( new GlossaryResultEntry(  glossaryEntry,  snippet)));
+ glossaryResults.Items.Add(new GlossaryResultEntry(  glossaryEntry,  snippet));
 }
 else {
  ___codefort.TourCollection collection = TourObjects.Tour.Current.GetCollections()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "YVSZV[")))];
 string imageFile = results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZV["));
 if  ( ( !string.IsNullOrWhiteSpace(imageFile))) {
-imageResults.Items.Add(( FormattedTextBuilder)( new ImageResultEntry(  collection,  imageFile, results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZVQ[ZG")),  snippet)));
+imageResults.Items.Add(new ImageResultEntry(  collection,  imageFile, results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZVQ[ZG")),  snippet));
 }
 else {
- collectionResults.Items.Add(( FormattedTextBuilder)( new TourObjectItem(  collection,  snippet)));
+ collectionResults.Items.Add(new TourObjectItem(  collection,  snippet));
 }
 }
 }

@@ -36,14 +36,14 @@ namespace ___codefort {
                 if (c is ItemDataContext)
                 {
                     var gallery = c as ItemDataContext;
-                    if ((object)this.CollectionObject.GetStartItem() == (object)gallery)
+                    if (this.CollectionObject.GetStartItem() == gallery)
                     {
                         PictureGalleryControl galleryControl = VisualTreeHelpers.FindDescendant<PictureGalleryControl>(this);
                         this.OnPicturesLoaded(galleryControl.Pictures, gallery);
                     }
                     else
                     {
-                        gallery.LoadPictures((PictureLoader)null, new ArrangeHandler(this.OnPicturesLoaded));
+                        gallery.LoadPictures(null, new ArrangeHandler(this.OnPicturesLoaded));
                     }
                 }
             }
@@ -51,8 +51,7 @@ namespace ___codefort {
 
         private void OnPicturesLoaded(ObservableCollection<PictureItem> pictures, ItemDataContext sender)
         {
-            var all = this.CollectionObject.GetItems(); 
-            int total = all.Count(r => r.GetType() == typeof(ItemDataContext));
+            int total = this.CollectionObject.GetItems().Count(r => r.GetType() == typeof(ItemDataContext));
             this.thumbnailGroups.Add(pictures);
             if (total != this.thumbnailGroups.Count) return;
             PictureItem startSelectedItem = null;
@@ -68,9 +67,8 @@ namespace ___codefort {
             {
                 foreach (var item in group)
                 {
-                    PictureItem t = item;
-                    new MenuEntry(items, t.GetFileName(), string.Empty, t.GetTitle());
-                    if ((object)item == (object)startSelectedItem)
+                    new MenuEntry(items, item.GetFileName(), string.Empty, item.GetTitle());
+                    if (item == startSelectedItem)
                     {
                         options.StartIndex = items.Count - 1;
                     }
@@ -297,8 +295,7 @@ namespace ___codefort {
             this.IsDisplayingItem = !this.IsDisplayingItem;
             if (this.IsDisplayingItem == false)
             {
-                System.Windows.Controls.Button disabledButton = this.CurrentButton;
-                global::System.Windows.Controls.ContentPresenter origin = GetContentPresenterFromButton(disabledButton);
+                global::System.Windows.Controls.ContentPresenter origin = GetContentPresenterFromButton(this.CurrentButton);
                 global::System.Windows.FrameworkElement content = this.expandPanel.Children[0] as System.Windows.FrameworkElement;
                 HostControl host = VisualTreeHelpers.FindDescendant<HostControl>(content);
                 this.expandPanel.Children.Remove(content); 
@@ -383,16 +380,14 @@ namespace ___codefort {
         #region Properties
         public System.Collections.Generic.List<FloorPlan> FloorPlans {
             get {
-                System.Collections.Generic.List<FloorPlan> value = global::TourObjects.Tour.Current.FloorPlans;
-                return value;
+                return global::TourObjects.Tour.Current.FloorPlans;
             }
         }
         #endregion
         #region Properties
         public bool IsTourAvailable {
             get {
-                bool value = global::TourObjects.Tour.Current.IsAvailable();
-                return value;
+                return global::TourObjects.Tour.Current.IsAvailable();
             }
         }
         #endregion
@@ -421,8 +416,7 @@ namespace ___codefort {
 
         private void OnCloseTimerTick(object sender, System.EventArgs e)
         {
-            System.Windows.Point p = this.lastMousePosition; 
-            System.Windows.Media.HitTestResult hitTestResult = System.Windows.Media.VisualTreeHelper.HitTest(this.visualRoot, p);
+            System.Windows.Media.HitTestResult hitTestResult = System.Windows.Media.VisualTreeHelper.HitTest(this.visualRoot, this.lastMousePosition);
 
             if (hitTestResult != null)
             {
@@ -442,8 +436,7 @@ namespace ___codefort {
             {
                 return null;
             }
-            var border = VisualTreeHelpers.FindDescendant<global::System.Windows.Controls.ContentPresenter>(contentPresenter);
-            return border;
+            return VisualTreeHelpers.FindDescendant<global::System.Windows.Controls.ContentPresenter>(contentPresenter);
         }
 
         private void OnToggleItem(object sender, ExecutedRoutedEventArgs e)
@@ -623,7 +616,7 @@ namespace ___codefort {
 
         private void OnBackgroundMouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (this.IsDisplayingItem && e.OriginalSource == (object)this.expandPanel || (object)this.titleControl == (object)VisualTreeHelpers.FindAncestor<CategoryBrowser>(e.OriginalSource as global::System.Windows.DependencyObject))
+            if (this.IsDisplayingItem && e.OriginalSource == this.expandPanel || this.titleControl == VisualTreeHelpers.FindAncestor<CategoryBrowser>(e.OriginalSource as global::System.Windows.DependencyObject))
             {
                 this.OnToggleItem(null, null);
             }

@@ -35,8 +35,7 @@ namespace ___codefort
 
         private void OnHideTimerTick(object sender, EventArgs e)
         {
-            Point position = lastMousePosition;
-            HitTestResult hit = VisualTreeHelper.HitTest(controlsGrid, position);
+            HitTestResult hit = VisualTreeHelper.HitTest(controlsGrid, lastMousePosition);
             if (hit != null && hit.VisualHit != null)
             {
                 return;

@@ -257,7 +257,7 @@ namespace ___codefort
             item.SetCurrentObject((pictureListBox.SelectedItem as PictureItem).GetObjectId());
             if (item.IsSlideApp())
             {
-                ((CollectionItemContext)item).SetCollection(((pictureListBox.SelectedItem as PictureItem).GetTarget() as TourCollection).GetRoot());
+                item.SetCollection((pictureListBox.SelectedItem as PictureItem).GetTarget().GetRoot());
             }
         }
 

@@ -38,7 +38,7 @@ namespace ___codefort
                 return;
 
             // Set Mediaplayer
-            ((VideoPlayback)this.videoSurface).PlayFile(this.Filename);
+            this.videoSurface.PlayFile(this.Filename);
 
             this.currFile = this.Filename;
         }
@@ -76,7 +76,7 @@ namespace ___codefort
 
             // hide player
             this.Visibility = Visibility.Collapsed;
-            ((VideoPlayback)this.videoSurface).PlayPause(false);
+            this.videoSurface.PlayPause(false);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace ___codefort
                 // Display controls
                 this.ShowControls();
 
-                ((VideoPlayback)this.videoSurface).PlayPause(!((VideoPlayback)this.videoSurface).IsPlaying);
+                this.videoSurface.PlayPause(!this.videoSurface.IsPlaying);
             }
         }
 
@@ -107,7 +107,7 @@ namespace ___codefort
         public override Size ComputeFitSize()
         {
             this.Visibility = Visibility.Visible;
-            ((VideoPlayback)this.videoSurface).PlayPause(true);
+            this.videoSurface.PlayPause(true);
             Focus();
             return default(Size);
         }

@@ -122,10 +122,7 @@ namespace ___codefort
                 hideControlTimer.Stop();
                 return;
             }
-                Point currentMouse = this.lastMouseMovePoint;
-
-
-                HitTestResult test = VisualTreeHelper.HitTest(ControlsElement, currentMouse);
+                HitTestResult test = VisualTreeHelper.HitTest(ControlsElement, this.lastMouseMovePoint);
                 if (test != null && test.VisualHit != null)
                     return;
 
