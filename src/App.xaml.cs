@@ -2,7 +2,6 @@ namespace VirtualTourViewer
 {
     using System.IO;
     using System.Windows;
-    using ___codefort;
     using TourObjects;
 
     /// <summary>

@@ -10,13 +10,12 @@ using System.Windows.Media;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Markup;
-using ___codefort;
 using OlsClassLib.OlsClassLibCore;
 using Lucene.Net.Analysis;
 using Lucene.Net.Search;
 using Lucene.Net.Search.Highlight;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
 public sealed partial class ImageResultEntry : TourObjectItem
 {
@@ -30,7 +29,7 @@ get {
 return string.Concat(CollectionObject.GetLinkTarget(), StringDecoder.Decode( "\0OV\\\u0002"), _imageIndex);
 }
 }
-public ImageResultEntry( ___codefort.TourCollection collectionObject,  string fileId,  string imageIndex,  string text)
+public ImageResultEntry( VirtualTourViewer.TourCollection collectionObject,  string fileId,  string imageIndex,  string text)
 : base(collectionObject,  text)
 {
 int.TryParse(imageIndex, out this._imageIndex);
@@ -38,11 +37,11 @@ _fileId =  fileId;
 }
 }
 }
-namespace ___codefort
+namespace VirtualTourViewer
 {
 public sealed partial class GlossaryResultEntry : FormattedTextBuilder
 {
-public GlossaryResultEntry( ___codefort.GlossaryEntry glossaryEntry,  string text)
+public GlossaryResultEntry( VirtualTourViewer.GlossaryEntry glossaryEntry,  string text)
 : base(text)
 {
 _glossaryEntry =  glossaryEntry;
@@ -50,12 +49,12 @@ _glossaryEntry =  glossaryEntry;
 }
 }
 
-namespace ___codefort {
+namespace VirtualTourViewer {
 /// <summary>
 /// SearchPage
 /// </summary>
 [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-public sealed partial class SearchPage : ___codefort.ViewerPageBase, IProvideCustomContentState, IPageHost, System.Windows.Markup.IComponentConnector {
+public sealed partial class SearchPage : VirtualTourViewer.ViewerPageBase, IProvideCustomContentState, IPageHost, System.Windows.Markup.IComponentConnector {
 public static readonly DependencyProperty SearchedForStringProperty;
 public static readonly DependencyProperty SelectedTabProperty;
 internal int _selectedTabIndex;
@@ -112,11 +111,11 @@ for ( int i = 0; ( i) < results.Count(); i++) {
  TokenStream tokens = documentReader.GetTokenStream( StringDecoder.Decode( "\\PQKZQK"), new StringReader(content));
  string snippet = snippetBuilder.GetBestFragments( tokens, content, 3, StringDecoder.Decode( ""));
 if  ( ( !string.IsNullOrWhiteSpace(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV["))))) {
- ___codefort.GlossaryEntry glossaryEntry = TourObjects.Tour.Current.GetGlossaryEntries()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")))];
+ VirtualTourViewer.GlossaryEntry glossaryEntry = TourObjects.Tour.Current.GetGlossaryEntries()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "XSPLL^MFV[")))];
  glossaryResults.Items.Add(new GlossaryResultEntry(  glossaryEntry,  snippet));
 }
 else {
- ___codefort.TourCollection collection = TourObjects.Tour.Current.GetCollections()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "YVSZV[")))];
+ VirtualTourViewer.TourCollection collection = TourObjects.Tour.Current.GetCollections()[int.Parse(results.GetDocument( i).Get( StringDecoder.Decode( "YVSZV[")))];
 string imageFile = results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZV["));
 if  ( ( !string.IsNullOrWhiteSpace(imageFile))) {
 imageResults.Items.Add(new ImageResultEntry(  collection,  imageFile, results.GetDocument( i).Get( StringDecoder.Decode( "VR^XZVQ[ZG")),  snippet));
@@ -148,7 +147,7 @@ Tabs.Add(  group);
 public CategoryBrowser GetTitleControl() {
 return  null;
 }
-public ___codefort.TourCollection CollectionObject {
+public VirtualTourViewer.TourCollection CollectionObject {
 get {
 return  null;
 }
@@ -182,10 +181,10 @@ SelectedTabProperty = DependencyProperty.Register(StringDecoder.Decode( "lZSZ\\K
 }
 }
 
-namespace ___codefort {
+namespace VirtualTourViewer {
 
 [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-public sealed partial class SearchHostPage : ___codefort.ViewerPageBase, System.Windows.Markup.IComponentConnector {
+public sealed partial class SearchHostPage : VirtualTourViewer.ViewerPageBase, System.Windows.Markup.IComponentConnector {
 public SearchHostPage() {
 this.InitializeComponent();
 }

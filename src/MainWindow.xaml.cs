@@ -4,7 +4,6 @@ namespace VirtualTourViewer
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Navigation;
-    using ___codefort;
     using TourObjects;
 
     /// <summary>

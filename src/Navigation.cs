@@ -1,4 +1,4 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
     using System;
     using System.Collections.Generic;
@@ -7,7 +7,6 @@ namespace ___codefort
     using System.Windows.Documents;
     using System.Windows.Input;
     using System.Windows.Navigation;
-    using VirtualTourViewer;
 
     public delegate void ValueRoutedEventHandler<T>(object sender, ValueRoutedEventArgs<T> e);
 

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using System.Windows;
 using TourObjects;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     /// <summary>
     /// Class to decide what controls to load to the screen

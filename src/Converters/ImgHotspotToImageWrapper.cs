@@ -2,7 +2,7 @@ using System;
 using System.Windows.Data;
 using OlsClassLib.OlsClassLibCore;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     /// <summary>
     /// When passed an image file name this converter returns the image wrapper

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Data;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     /// <summary>
     /// Converter that returns the passed integer plus one

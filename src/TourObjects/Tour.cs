@@ -5,7 +5,7 @@ namespace TourObjects
     using System.Linq;
     using System.Windows.Media;
     using System.Xml.Linq;
-    using ___codefort;
+    using VirtualTourViewer;
     using OlsClassLib.OlsClassLibCore;
 
     /// <summary>
@@ -202,7 +202,7 @@ namespace TourObjects
     }
 }
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -312,7 +312,7 @@ namespace ___codefort
 namespace TourObjects
 {
     using System.Xml.Linq;
-    using ___codefort;
+    using VirtualTourViewer;
 
     /// <summary>
     /// A single photo of a collection.

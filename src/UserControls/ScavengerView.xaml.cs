@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using TourObjects;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     public sealed partial class SortedTitleListControl : UserControl
     {

@@ -1,10 +1,9 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using TourObjects;
-    using VirtualTourViewer;
 
     /// <summary>
     /// Lists the categories of the tour; a click opens the first collection of a category.

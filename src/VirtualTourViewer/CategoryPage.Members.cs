@@ -1,4 +1,4 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
     using System;
     using System.Collections.Generic;
@@ -8,7 +8,6 @@ namespace ___codefort
     using System.Windows.Input;
     using System.Windows.Media.Animation;
     using System.Windows.Threading;
-    using VirtualTourViewer;
 
     /// <summary>
     /// The constructor, fields and expand animation of CategoryPage.

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace ___codefort {
+namespace VirtualTourViewer {
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -1,11 +1,10 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
     using System;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
     using OlsClassLib.OlsClassLibCore;
-    using VirtualTourViewer;
 
     /// <summary>
     /// Shows a single image that can be zoomed, fitted or shown at its actual size.

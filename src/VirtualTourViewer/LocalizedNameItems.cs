@@ -1,7 +1,5 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
-    using VirtualTourViewer;
-
     public sealed class CollectionResultGroup : ResultGroup
     {
         public string Name

@@ -1,4 +1,4 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
     // The fields of the three navigation states, one class under three names.
     public sealed partial class CategoryNavigationState

@@ -4,7 +4,6 @@ namespace VirtualTourViewer
     using System.Globalization;
     using System.Windows;
     using System.Windows.Data;
-    using ___codefort;
 
     /// <summary>
     /// Shows the "no image" element only for visible items that have no image.

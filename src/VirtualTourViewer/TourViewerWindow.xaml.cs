@@ -1,4 +1,4 @@
-namespace ___codefort
+namespace VirtualTourViewer
 {
     using System;
     using System.Collections.Generic;
@@ -10,7 +10,6 @@ namespace ___codefort
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Threading;
-    using VirtualTourViewer;
 
     /// <summary>
     /// Full screen slide show window whose controls hide when the mouse is not over them.

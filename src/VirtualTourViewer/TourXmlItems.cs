@@ -2,7 +2,6 @@ namespace VirtualTourViewer
 {
     using System.Windows;
     using System.Windows.Media;
-    using ___codefort;
     using OlsClassLib.OlsClassLibCore;
     using TourObjects;
 

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Media;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     /// <summary>
     /// Values attached to the hotspot elements

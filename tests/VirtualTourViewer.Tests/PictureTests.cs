@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using ___codefort;
 using TourObjects;
 using Xunit;
 

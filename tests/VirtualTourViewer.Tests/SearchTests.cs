@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ___codefort;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
 using Lucene.Net.Search.Highlight;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using ___codefort;
 using TourObjects;
 using Xunit;
 

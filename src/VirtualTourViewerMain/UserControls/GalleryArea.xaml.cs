@@ -9,9 +9,8 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Xml.Linq;
 using TourObjects;
-using VirtualTourViewer;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     public sealed partial class PictureGalleryControl : UserControl
     {

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     /// <summary>
     /// Plays a video file with WPF's MediaElement.

@@ -5,7 +5,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using TourObjects;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     public sealed partial class VideoPlayerControl : ControlsOverlayBase
     {

@@ -6,7 +6,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     /// <summary>
     /// Encapsulation of logic for hiding the controls

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace ___codefort
+namespace VirtualTourViewer
 {
     /// <summary>
     /// Base of the controls that a category page's tab hosts and expands:
