@@ -1,6 +1,6 @@
 namespace VirtualTourViewer
 {
-    // The fields of the three navigation states, one class under three names.
+    // The fields of the three navigation states.
     public sealed partial class CategoryNavigationState
     {
         private TourCollection collectionObject;
